@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public abstract class AbstractDeath : MonoBehaviour
+{	
+	public virtual void die()
+	{
+		Destroy(gameObject);
+	}
+}

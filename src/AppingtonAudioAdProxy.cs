@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class AppingtonAudioAdProxy : MonoBehaviour {
+	private static AppingtonAudioAdProxy instance;
+}

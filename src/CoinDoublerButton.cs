@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CoinDoublerButton : MonoBehaviour 
+{
+    public void UI_onButtonPress()
+    {
+        Lantalin.dispatchEvent(new PEventObject(PEvent.BuyCoinDoubler));
+    }
+}

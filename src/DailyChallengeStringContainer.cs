@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DailyChallengeStringContainer : MonoBehaviour 
+{
+	[SerializeField]public string[] challenges;
+}

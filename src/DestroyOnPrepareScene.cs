@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DestroyOnPrepareScene : MonoBehaviour {
+
+    void OnPrepareScene() {
+        Destroy(this.gameObject);
+    }
+
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Styles for effect text: either the default style or a bounce.
+/// </summary>
+public enum EffectTextStyle
+{
+	Default,
+	Bounce
+}

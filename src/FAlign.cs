@@ -1,0 +1,6 @@
+/*
+ * Alignment choices: the four edges plus the center.
+ */
+using UnityEngine;
+
+public enum FAlign { LEFT, RIGHT, TOP, BOTTOM, CENTER }

@@ -1,0 +1,74 @@
+using UnityEngine;
+
+
+public class FanfareModule : AbstractModule
+{
+	#region Global Variables
+	private int fanfareParameter;
+    private bool prepareFanfare;
+    private GameObject postiteffectobject;
+	#endregion
+	
+	#region Handle Event Functions
+	public override void handleEvent( PEventObject thisEvent )
+	{
+		switch( thisEvent.m_event )
+		{
+            case PEvent.EnterMenu:
+                if (prepareFanfare)
+                {
+                    if (SaveManager.loadValueInt("RoundCount") >= 1)
+                    {
+                        dispatchDelayedEvent(1.0f, new PEventObject(PEvent.StartUpdatingCoins));
+                    }
+                    else
+                    {
+                        dispatchDelayedEvent(1.0f, new PEventObject(PEvent.StartUpdatingScores));
+                    }
+                }
+                prepareFanfare = false;
+
+                break;
+			case PEvent.PrepareFanfare:
+                prepareFanfare = true;
+                ResultDoubleLabel.displayMode = ResultLabelOption.CoinsThenScoreSlamBothRollScore;
+                break;
+            case PEvent.StopUpdatingCoins:
+                
+                //this is only triggered when frickrider ends, ugly.. but so is frickrider
+                if (Lantalin.gameMode == GameMode.Car)
+                    Lantalin.dispatchEvent(new PEventObject(PEvent.StartUpdatingScores));
+                else
+                    dispatchDelayedEvent(1.0f, new PEventObject(PEvent.StartUpdatingScores));
+                break;
+
+            case PEvent.StopUpdatingScores:
+                dispatchDelayedEvent(0.5f, new IntPEventObject(PEvent.Fanfare, fanfareParameter));
+                break;
+			case PEvent.Fanfare:
+				IntPEventObject eto = (IntPEventObject)thisEvent;
+				switch( eto.m_int )
+				{
+					case 3:
+                        postiteffectobject = T3D.instantiate("CoinRain");
+						break;
+					case 5:
+                       postiteffectobject = T3D.instantiate("PostIt");
+						break;
+				}
+                break;
+			case PEvent.FanfareParameter:
+				IntPEventObject cto = (IntPEventObject)thisEvent;
+                if (cto.m_int > fanfareParameter)//only set if greater
+					fanfareParameter = cto.m_int;
+				break;
+			case PEvent.ExitMenu:
+                if (postiteffectobject != null)
+                    Destroy(postiteffectobject);
+                StopAllCoroutines();
+				fanfareParameter = 0;
+				break;
+		}
+	}
+	#endregion
+}

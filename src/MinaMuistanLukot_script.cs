@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MinaMuistanLukot_script : MonoBehaviour {
+    public static RoomPackLock[] RoomPackLocks;
+
+    private void Start () {
+    }
+
+    private void Update () {
+    }
+}

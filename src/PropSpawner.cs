@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class PropSpawner : MonoBehaviour {
+
+    public GameObject prefab;
+
+    public PropSpawner(){}
+
+    //Calling in AWAKE, since everything word get called to early
+    public void Awake ()
+    {
+        GameObject tmpGameObject=(GameObject)GameObject.Instantiate(  prefab, this.transform.position, this.transform.rotation ); //create variant
+        tmpGameObject.transform.parent=this.transform;        
+        GameObject.Destroy(this); // destroy this spawner component
+    }
+}

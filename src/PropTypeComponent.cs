@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PropTypeComponent : MonoBehaviour {
+
+    public PropType myType = null;
+
+    public PropTypeComponent(){}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ReturnToPoolOnPrepareScene :  MonoBehaviour
+{
+    private void OnPrepareScene()
+    {
+        PropBreakPool.returnToPool(gameObject);
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class StoreKitGoogleModule : AbstractModule
+{
+
+    public StoreKitGoogleModule() { }
+}

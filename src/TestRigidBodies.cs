@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Test all rigidbodies on disable.
+/// </summary>
+public class TestRigidBodies : MonoBehaviour {
+
+	private Rigidbody m_rigidbody;
+
+	// Use this for initialization
+	void Start () {
+		m_rigidbody = GetComponent<Rigidbody>();
+	}
+
+	void OnBecameHidden(){
+		if(m_rigidbody != null){
+			m_rigidbody.Sleep();
+		}
+	}
+}
