@@ -60,7 +60,7 @@ public class ControllerButton : BasicEntity
 	}
 
 	/// <summary>
-	/// Only TouchBegan calls shootPressed and sets m_heldDown; every other event type is ignored.
+	/// Only press calls shootPressed and sets m_heldDown; every other event type is ignored.
 	/// </summary>
 	public override void handleTouch( TouchEventType _type, bool _started, int _touchId )
 	{
@@ -71,7 +71,7 @@ public class ControllerButton : BasicEntity
 
 		switch( _type )
 		{
-			case TouchEventType.TouchBegan:
+			case TouchEventType.press:
 				controller.shootPressed();
 				m_heldDown = true;
 				break;

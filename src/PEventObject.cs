@@ -39,7 +39,7 @@ public class CoinPEventObject : PEventObject{
 	public int coinCount;
 	public bool isInGameEarnedCoin;
 	public bool purchasedCoins;
-	public CoinPEventObject(PEvent _event, int _coinCount, bool _isInGameEarnedCoin, bool _purchasedCoins) : base(_event){
+	public CoinPEventObject(PEvent _event, int _coinCount, bool _isInGameEarnedCoin = false, bool _purchasedCoins = false) : base(_event){
 		coinCount = _coinCount;
 		isInGameEarnedCoin = _isInGameEarnedCoin;
 		purchasedCoins = _purchasedCoins;

@@ -1,15 +1,5 @@
 using UnityEngine;
 
-public enum PowerupType
-{
-	Collector,
-	Disco,
-	Size,
-	Freeze,
-	Speed,
-	TimeStop,
-}
-
 public class PowerUpItem: CollectableItem
 {
 	public static event System.Action<PowerUpItem> collectedEvent;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class PropTypeComponent : MonoBehaviour {
 
-    public PropType myType = null;
+    public PropType myType;
 
     public PropTypeComponent(){}
 }

@@ -31,7 +31,7 @@ public class SelectionEffect : MonoBehaviour
 
 		for(int I = 0; I<markers.Length; I++)
 		{
-			if(markers[I].getPosition() == MarkerObject.AlignmentPosition.Postion0)
+			if(markers[I].getPosition() == MarkerPosition.TOP)
 			{
 				topMarker = markers[I].transform;
 			}

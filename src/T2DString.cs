@@ -33,7 +33,7 @@ public class T2DString : MonoBehaviour, T2DEntity
 	}
 
 	public static T createString<T>(string _text, Vector3 _position, float _size,
-		FAlign _xAlignment, FAlign _yAlignment, FontColor _fontColor = FontColor.White) where T : T2DString
+		FAlign _xAlignment, FAlign _yAlignment, FontColor _fontColor = FontColor.Silver) where T : T2DString
 	{
 		T t2DString								= Lantalin.gameObjectInstance.AddComponent<T>();
 		

@@ -24,6 +24,7 @@ public class Tweener
 	{
 		// set our global timeStep
 		m_timeStep = step;
+		m_useFixedTimeStep = true;
 	}
 	
 	public void update()
@@ -113,15 +114,15 @@ public class Tweener
 						}
 						else if (percent < (2 / 2.75f))
 						{
-							m_tweens[id].currentVal = (TweenRange * (7.5625f * (tweener_time - (2.625f / 2.75f)) * (tweener_time = tweener_time - (2.625f / 2.75f)) + .75f)) + TweenEnd;
+							m_tweens[id].currentVal = (TweenRange * (7.5625f * (tweener_time - (1.5f / 2.75f)) * (tweener_time = tweener_time - (1.5f / 2.75f)) + .75f)) + TweenEnd;
 						}
 						else if (percent < (2.5f / 2.75f))
 						{
-							m_tweens[id].currentVal = (TweenRange * (7.5625f * (tweener_time - ((2.625f / 2.75f) + (.75f / 2.75f))) * (tweener_time = tweener_time - ((2.625f / 2.75f) + (.75f / 2.75f))) + .9375f)) + TweenEnd;
+							m_tweens[id].currentVal = (TweenRange * (7.5625f * (tweener_time - (2.25f / 2.75f)) * (tweener_time = tweener_time - (2.25f / 2.75f)) + .9375f)) + TweenEnd;
 						}
 						else
 						{
-							m_tweens[id].currentVal = (TweenRange * (7.5625f * (tweener_time - ((2.625f / 2.75f) + (.75f / 2.75f) + (.225f / 2.75f))) * (tweener_time = tweener_time - ((2.625f / 2.75f) + (.75f / 2.75f) + (.225f / 2.75f))) + .984375f)) + TweenEnd;
+							m_tweens[id].currentVal = (TweenRange * (7.5625f * (tweener_time - (2.625f / 2.75f)) * (tweener_time = tweener_time - (2.625f / 2.75f)) + .984375f)) + TweenEnd;
 						}
 						break;
 					}
@@ -136,17 +137,15 @@ public class Tweener
 					case TweenStyle.ease_out_back:
 					{
 						float s = 1.70158f;
-						percent = (tweener_time/tweener_duration) - 1F;
-						tweener_time = percent;
+						tweener_time = (tweener_time/tweener_duration) - 1F;
 						m_tweens[id].currentVal = (TweenRange * ((tweener_time) * tweener_time * ((s + 1) * tweener_time + s) + 1)) + TweenEnd;
 						break;
 					}
 					case TweenStyle.ease_in_out_back:
 					{
 						float s = 1.70158f;
-						percent = tweener_time/(tweener_duration / 2);
-						tweener_time = percent;
-						if ((percent) < 1)
+						tweener_time = tweener_time/(tweener_duration / 2);
+						if (tweener_time < 1)
 						{
 							m_tweens[id].currentVal = (TweenRange / 2 * (tweener_time * tweener_time * (((s *= (1.525f)) + 1) * tweener_time - s))) + TweenEnd;
 						}

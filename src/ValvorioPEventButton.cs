@@ -6,7 +6,7 @@ public class ValvorioPEventButton : MonoBehaviour
 
 	public void UI_OnPress()
 	{
-		if(dispatchWhenPressed == PEvent.DEFAULT)
+		if(dispatchWhenPressed == PEvent.None)
 		{
 			// if prefab is created improperly, expect the worst and don't dispatch errors
 			return;

@@ -43,7 +43,7 @@ public class ValvorioTogglePEvent : MonoBehaviour
 
 	private void sendEvent (PEvent _event)
 	{
-		if (_event == PEvent.DEFAULT) {
+		if (_event == PEvent.None) {
 			return;
 		}
 

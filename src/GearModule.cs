@@ -1,9 +1,0 @@
-using UnityEngine;
-
-public class GearModule : AbstractModule
-{
-	public override void handleEvent (PEventObject thisEvent) {
-	}
-
-
-}
