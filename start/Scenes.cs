@@ -54,6 +54,14 @@ public static partial class Scenes
 		loader.AddComponent<SceneLoader>();
 
 		GameObject ngui = buildNGUI();
+		buildRound(lantalin, ngui);
+		buildShop(lantalin, ngui);
+		buildPlayer(lantalin, ngui);
+		buildPickups(lantalin, ngui);
+		buildBoosts(lantalin, ngui);
+		buildMissions(lantalin, ngui);
+		buildDaily(lantalin, ngui);
+		buildStore(lantalin, ngui);
 
 		foreach (GameObject g in new[] { cameraObject, plugins, device, ngui, lantalin, loader })
 			g.SetActive(true);
@@ -64,6 +72,17 @@ public static partial class Scenes
 		lantalin.AddComponent<SplashModule>();
 		lantalin.AddComponent<AudioModule>();
 	}
+
+	// Each part of the game adds its modules, views and prefabs in its own file (start/Scenes.<Part>.cs).
+	static partial void buildShop(GameObject lantalin, GameObject ngui);
+	static partial void buildRound(GameObject lantalin, GameObject ngui);
+	static partial void buildPlayer(GameObject lantalin, GameObject ngui);
+	static partial void buildPickups(GameObject lantalin, GameObject ngui);
+	static partial void buildBoosts(GameObject lantalin, GameObject ngui);
+	static partial void buildMissions(GameObject lantalin, GameObject ngui);
+	static partial void buildDaily(GameObject lantalin, GameObject ngui);
+	static partial void buildStore(GameObject lantalin, GameObject ngui);
+	static partial void buildWorld(GameObject world);
 
 	static GameObject buildNGUI()
 	{
@@ -84,6 +103,7 @@ public static partial class Scenes
 	{
 		GameObject world = Wire.root("Rooms");
 		world.AddComponent<SpawnQueue>();
+		buildWorld(world);
 		world.SetActive(true);
 	}
 
