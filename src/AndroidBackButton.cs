@@ -1,4 +1,5 @@
 using UnityEngine;
 
 public class AndroidBackButton : MonoBehaviour {
+	public static System.Action onPressCallback;
 }

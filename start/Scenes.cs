@@ -55,13 +55,13 @@ public static partial class Scenes
 
 		GameObject ngui = buildNGUI();
 		buildRound(lantalin, ngui);
-		buildShop(lantalin, ngui);
 		buildPlayer(lantalin, ngui);
 		buildPickups(lantalin, ngui);
 		buildBoosts(lantalin, ngui);
 		buildMissions(lantalin, ngui);
 		buildDaily(lantalin, ngui);
 		buildStore(lantalin, ngui);
+		buildShop(lantalin, ngui);
 
 		foreach (GameObject g in new[] { cameraObject, plugins, device, ngui, lantalin, loader })
 			g.SetActive(true);

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace MTools
+{
+	public static class TimeTools
+	{
+	}
+}
