@@ -6,6 +6,8 @@ using UnityEngine;
 
 public static partial class Scenes
 {
+	static TheDevice theDevice;
+
 	public static void register()
 	{
 		Engine.registerScene("MainScene", buildMain);
@@ -44,7 +46,7 @@ public static partial class Scenes
 		plugins.AddComponent<RunBeforeAnyPlugins>();
 
 		GameObject device = Wire.root("TheDevice");
-		device.AddComponent<TheDevice>();
+		theDevice = device.AddComponent<TheDevice>();
 
 		GameObject lantalin = Wire.root("Lantalin");
 		lantalin.AddComponent<Lantalin>();
@@ -61,6 +63,7 @@ public static partial class Scenes
 		buildMissions(lantalin, ngui);
 		buildDaily(lantalin, ngui);
 		buildStore(lantalin, ngui);
+		buildSettings(lantalin, ngui);
 		buildShop(lantalin, ngui);
 
 		foreach (GameObject g in new[] { cameraObject, plugins, device, ngui, lantalin, loader })
@@ -82,6 +85,7 @@ public static partial class Scenes
 	static partial void buildMissions(GameObject lantalin, GameObject ngui);
 	static partial void buildDaily(GameObject lantalin, GameObject ngui);
 	static partial void buildStore(GameObject lantalin, GameObject ngui);
+	static partial void buildSettings(GameObject lantalin, GameObject ngui);
 	static partial void buildWorld(GameObject world);
 
 	static GameObject buildNGUI()

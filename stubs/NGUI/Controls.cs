@@ -212,19 +212,31 @@ public static class NGUITools
 	}
 }
 
-// Languages the start may register, each a dictionary of key to text. The chosen language is kept in the player's
-// preferences under "Language"; with no languages registered any name is accepted and Get returns the key.
+// Languages read from the TextAsset "Localization", each a dictionary of key to text. The chosen language is kept in
+// the player's preferences under "Language"; with no languages any name is accepted and Get returns the key.
 public static class Localization
 {
 	const string prefsKey = "Language";
 	public static readonly Dictionary<string, Dictionary<string, string>> dictionary = new Dictionary<string, Dictionary<string, string>>();
 
-	public static string[] knownLanguages { get { return dictionary.Keys.ToArray(); } }
+	public static string[] knownLanguages { get { load(); return dictionary.Keys.ToArray(); } }
+
+	// The languages of the TextAsset "Localization": a header "KEY,<language>,..." and a line "<key>,<text>,..." a key.
+	static void load()
+	{
+		TextAsset asset = dictionary.Count > 0 ? null : Resources.Load<TextAsset>("Localization");
+		if (asset == null || string.IsNullOrEmpty(asset.text))
+			return;
+		string[][] rows = asset.text.Split('\n').Where(l => l.Trim() != "").Select(l => l.TrimEnd('\r').Split(',')).ToArray();
+		for (int c = 1; c < rows[0].Length; ++c)
+			dictionary[rows[0][c]] = rows.Skip(1).Where(r => r.Length > c).ToDictionary(r => r[0], r => r[c]);
+	}
 
 	public static string language
 	{
 		get
 		{
+			load();
 			string saved = PlayerPrefs.GetString(prefsKey, "");
 			if (saved != "" && (dictionary.Count == 0 || dictionary.ContainsKey(saved)))
 				return saved;

@@ -8,15 +8,23 @@ using Xunit;
 
 public static class Play
 {
+	static string folder;
+
 	// Boots with the given saved values already in the save file.
 	public static void boot(params string[] savedKeyValues)
 	{
-		string folder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+		folder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(folder);
 		string lines = "";
 		for (int i = 0; i + 1 < savedKeyValues.Length; i += 2)
 			lines += savedKeyValues[i] + "\t" + savedKeyValues[i + 1] + "\n";
 		File.WriteAllText(Path.Combine(folder, "playerprefs.txt"), lines);
+		Program.boot(folder);
+	}
+
+	// Starts the game again on the same save folder, as a player who closed and opened it.
+	public static void restart()
+	{
 		Program.boot(folder);
 	}
 

@@ -1,0 +1,50 @@
+using UnityEngine;
+using Xunit;
+
+public class SettingsTests
+{
+	[Fact]
+	public void theSoundToggleMutesAndTheChoiceIsKeptAfterARestart()
+	{
+		Play.boot("RoundCount", "1");
+		Play.run("wait 3", "click NGUI Root/Settings/Sound");
+		Assert.Equal(0f, AudioController.globalVolume);
+		Play.restart();
+		Play.run("wait 3");
+		Assert.Equal(0f, AudioController.globalVolume);
+		Assert.Contains("AudioMute=1", Play.run("show"));
+		Play.run("click NGUI Root/Settings/Sound");
+		Assert.Equal(1f, AudioController.globalVolume);
+	}
+
+	[Fact]
+	public void theTierToggleSavesTheTierAndReloadsTheScene()
+	{
+		Play.boot("RoundCount", "1", "opt", "3");
+		Play.run("wait 3");
+		Lantalin before = Lantalin.instance;
+		Play.run("click NGUI Root/Settings/Graphics", "wait 3");
+		Assert.Contains("opt=1", Play.run("show"));
+		Assert.Equal(1, TheDevice.performanceTier);
+		Assert.NotSame(before, Lantalin.instance);
+		Assert.Equal(LantalinState.Menu, Play.state);
+	}
+
+	[Fact]
+	public void theLanguageListOffersTheLanguagesAndKeepsTheChoice()
+	{
+		Play.boot("RoundCount", "1");
+		Play.run("wait 3");
+		UIPopupList list = GameObject.Find("NGUI Root/Settings/Language").GetComponent<UIPopupList>();
+		Assert.Equal(new[] { "English", "Finnish" }, list.items);
+		list.value = "Finnish";
+		Assert.Contains("Language=Finnish", Play.run("show"));
+	}
+
+	[Fact]
+	public void theVersionLabelShowsTheVersion()
+	{
+		Play.boot("RoundCount", "1");
+		Assert.Contains("label NGUI Root/Settings/Version: 1.0", Play.run("wait 3", "show"));
+	}
+}
