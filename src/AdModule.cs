@@ -1,7 +1,10 @@
 using UnityEngine;
+using System.Collections;
 
 public class AdModule : AbstractModule 
 {
+	const float COIN_GIFT_DELAY = 1f;
+
 	static bool mayShowPreroll;
 
 	private bool mayShowCoinGuy = false;
@@ -23,6 +26,8 @@ public class AdModule : AbstractModule
 	void Start()
 	{
 		needToShowStartupAd = false;
+		ValvorioAdManager.init();
+		lastRound = SaveManager.loadValueInt( "RoundCount" );
 		
 		if( SaveManager.loadValueBool("adsRemoved") == true )
 		{
@@ -51,6 +56,10 @@ public class AdModule : AbstractModule
 		case PEvent.OpenCoinGuyAdvert:
 		{
 			AdDisplayResult adResult = ValvorioAdManager.show(AdPlacement.CoinGuy, AdDisplayResult.IncentivizedShown);
+			if( adResult == AdDisplayResult.IncentivizedShown )
+			{
+				rewardFromAdCallback();
+			}
 
 			hideClippy();
 
@@ -70,6 +79,7 @@ public class AdModule : AbstractModule
 		}
 		case PEvent.SplashEndingWithAd:
 		{
+			showPreRoll();
 			break;
 		}
 		case PEvent.FanfareParameter:
@@ -81,6 +91,14 @@ public class AdModule : AbstractModule
 		}
 		case PEvent.EnterMenu:
 		{
+			// A round played since the last visit, and no fanfare to celebrate: a gift box once the menu is in.
+			int round = SaveManager.loadValueInt( "RoundCount" );
+			if( round > lastRound && fanfareParameter == 0 && adsDisabled == false )
+			{
+				StartCoroutine( showCoinGift() );
+			}
+			lastRound = round;
+			fanfareParameter = 0;
 			break;
 		}
 		case PEvent.ExitMenu:
@@ -103,6 +121,12 @@ public class AdModule : AbstractModule
 		ValvorioAdManager.show(AdPlacement.Preroll, AdDisplayResult.NormalShown);
 	}	
 	
+	private IEnumerator showCoinGift()
+	{
+		yield return new WaitForSeconds( COIN_GIFT_DELAY );
+		CoinGift_NGUI.createPrefabInstance();
+	}
+
 	private void rewardFromAdCallback()
 	{
 		Lantalin.dispatchEvent( new CoinPEventObject( PEvent.CoinsReceived, 25, false, false ) );

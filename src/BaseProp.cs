@@ -4,6 +4,10 @@ public class BaseProp : AbstractDeath
 
     public static event PropDestroyedClassDispatcher PropDestroyed;
 
+    public float health = 1f;
+    public int score = 10;
+    public UnityEngine.GameObject debris;
+
     public override void die()
     {
         OnPropDying();
@@ -11,6 +15,13 @@ public class BaseProp : AbstractDeath
 
     private void OnPropDying()
     {
+        if (debris != null)
+        {
+            PropBreakPool.getObject(debris, transform.position, transform.rotation);
+        }
+
+        Lantalin.dispatchEvent(new ScorePEventObject(PEvent.AddScore, score, ScoreType.Normal, Frenzy.isInFrenzy(), 0f, false));
+
         if (PropDestroyed != null)
         {
             PropDestroyed(this);

@@ -79,4 +79,36 @@ public class CollectCoinsMission : MissionTracker
 		CollectableCoin.coinPickedUp -= new System.Action<int> (trackEvent);
 		CollectableBouncyCoin.coinPickedUp -= new System.Action<int> (trackEvent);
 	}
+
+
+	public static string serialize( CollectCoinsMission _mission )
+	{
+		string serialized= defaultSerializer( _mission );
+
+		// add tracker-specific data
+		serialized += '!';
+		serialized += (_mission.clearAfterOnePlay == true)? "1": "0";
+
+		return serialized;
+	}
+
+
+	/**
+	 * Returns a CollectCoinsMission
+	 */ 
+	public static CollectCoinsMission deserialize( string _serializedData )
+	{
+		// first pass
+		MissionTracker tempMission= defaultDeserializer( MissionRuleType.CollectCoins, _serializedData );
+
+		// second pass
+		string[] parts= _serializedData.Split( new char[]{ '!' } );
+
+		// cast
+		CollectCoinsMission mission= (CollectCoinsMission)(object)tempMission;
+
+		mission.clearAfterOnePlay= (int.Parse( parts[2] ) > 0)? true: false;
+
+		return mission;
+	}
 }

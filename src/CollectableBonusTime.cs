@@ -15,7 +15,7 @@ public class CollectableBonusTime: PowerUpItem
 		PowerupFreeze.StartPowerUp();
 		m_renderer.enabled = false;
 		Destroy(gameObject);
-		base.collect(gameObject);
+		base.collect(_collector);
 		Destroy(gameObject);
 	}
 }

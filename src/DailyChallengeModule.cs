@@ -62,6 +62,7 @@ public class DailyChallengeModule : AbstractModule
 
         checkIfNeededNew();
 
+        LetterSpawnInstruction.cacheLetterPrefab();
         Room.roomEnteredEvent += onRoomChanged;
 
         base.Awake();

@@ -16,7 +16,8 @@ public class DailyChallenge_NGUI : MonoBehaviour
 	public Color Color_Active;
 	public Color Color_Done;
 
-	DailyChallengeModule moduleReference;
+	// Looked up when used: the view wakes before Lantalin does.
+	DailyChallengeModule moduleReference { get { return Lantalin.instance.GetComponent<DailyChallengeModule>(); } }
 
 	public static bool isShown{
 		get;
@@ -30,7 +31,6 @@ public class DailyChallenge_NGUI : MonoBehaviour
     /// starts the view
     /// </summary>
     public void initialize(){
-	    moduleReference = Lantalin.instance.GetComponent<DailyChallengeModule>();
 		setRewards();
 		DailyChallengeModule.newWordAvailableEvent -= onNewChallenge;
 		DailyChallengeModule.newWordAvailableEvent += onNewChallenge;
@@ -44,7 +44,6 @@ public class DailyChallenge_NGUI : MonoBehaviour
 		isShown = false;
 		isAlive = false;
     	CancelInvoke();
-		moduleReference = null;
 		DailyChallengeModule.newWordAvailableEvent -= onNewChallenge;
     }
 

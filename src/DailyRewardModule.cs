@@ -125,11 +125,11 @@ public class DailyRewardModule : AbstractModule
         if (DateTime.Now.DayOfWeek == DayOfWeek.Friday)
         {
             amount = 1500;
-            Lantalin.dispatchEvent(new MessagePEventObject(PEvent.SendNotification, "Friday Party!\n$" + amount.ToString()));
+            Lantalin.dispatchEvent(new CallbackMessagePEventObject(PEvent.SendNotification, "Friday Party!\n$" + amount.ToString()));
         }
         else
         {
-            Lantalin.dispatchEvent(new MessagePEventObject(PEvent.SendNotification, "Daily Reward\n$" + amount.ToString()));
+            Lantalin.dispatchEvent(new CallbackMessagePEventObject(PEvent.SendNotification, "Daily Reward\n$" + amount.ToString()));
         }
 
         Lantalin.dispatchEvent(new CoinPEventObject(PEvent.CoinsReceived, amount, false, false));

@@ -19,8 +19,8 @@ public class DailyWordMission : MissionTracker
 	protected override void initializeDescriptions()
 	{
 		descriptionFormatLong= "Complete {0} {1}.\n{2} left.";
-		descriptionFormatLongOnePlay= "Break {0} {1} in one play.";
-		descriptionFormatShort= "Break {0} {1}";
+		descriptionFormatLongOnePlay= "Complete {0} {1} in one play.";
+		descriptionFormatShort= "Complete {0} {1}";
 		
 		targetDescriptor = "Daily Word";
 		if( requiredCount > 1 )

@@ -1,9 +1,9 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
+/*
+ * What the game has fetched from its online database: the Twitter messages for the chalkboards. No
+ * database is reached in this build, so nothing is loaded and the Twitter chalkboards remove themselves.
+ */
 public static class DatabaseCalls
 {
 	public static bool TwitterMessagesLoaded_BOOL;
+	public static string[] twitterMessages = new string[ 0 ];
 }

@@ -1,12 +1,33 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
+/*
+ * A pip of the combo meter: its active and its deactivated look (child objects) and their widths.
+ */
 using UnityEngine;
 
 public class DeactivateableObject : MonoBehaviour
 {
-	public float getWidthDeactivated() { return 0f; }
-	public float getWidthActive() { return 0f; }
-	public void deactivate() { }
-	public void activate() { }
+	[SerializeField] private GameObject activeLook;
+	[SerializeField] private GameObject deactivatedLook;
+	[SerializeField] private float widthActive = 1f;
+	[SerializeField] private float widthDeactivated = 1f;
+
+	public float getWidthDeactivated() { return widthDeactivated; }
+	public float getWidthActive() { return widthActive; }
+
+	public void deactivate()
+	{
+		setLook( false );
+	}
+
+	public void activate()
+	{
+		setLook( true );
+	}
+
+	private void setLook( bool _active )
+	{
+		if( activeLook != null )
+			activeLook.SetActive( _active );
+		if( deactivatedLook != null )
+			deactivatedLook.SetActive( !_active );
+	}
 }

@@ -131,7 +131,7 @@ public class EffectTextModule : AbstractModule
                 break;
         }
 
-        Vector3 positionEnd = _positionInitial + new Vector3(positionTweenX, positionTweenY, _positionInitial.z);
+        Vector3 positionEnd = _positionInitial + new Vector3(positionTweenX, positionTweenY, 0);
 
         int instanceId = fontEngine.createString(_text, _positionInitial, _fontSize, _xAlign, _yAlign, _fontColor);
 

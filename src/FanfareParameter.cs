@@ -1,10 +1,13 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
+/*
+ * What the fanfare after a round celebrates, as the int of the FanfareParameter event; the highest
+ * one sent wins. ResultFeedbackModule picks its words by it.
+ */
 public enum FanfareParameter
 {
 	None,
-	HighScore = 5
+	Bad,
+	Close,
+	Coins,
+	LevelUp,
+	HighScore
 }

@@ -83,6 +83,7 @@ public class FreeTrialDisplayModule : AbstractModule {
 		dispatchDelayedEvent( delay, new MessagePEventObject( PEvent.EffectAudio, "CoinsReceived" ) );
 		delay += delayAddition;
 		dispatchDelayedEvent( delay, new MessagePEventObject( PEvent.EffectAudio, "CoinsReceived" ) );
+		delay += delayAddition;
 		dispatchDelayedEvent( delay, new MessagePEventObject( PEvent.EffectAudio, "CoinsReceived" ) );
 		delay += delayAddition;
 		dispatchDelayedEvent( delay, new MessagePEventObject( PEvent.EffectAudio, "CoinCountDing" ) );

@@ -1,8 +1,10 @@
 /*
- * The round. Entering the game state clears the scene (OnPrepareScene), runs the countdown and
- * then the round timer, which sends TimerTick with the seconds left every second. Pause and
- * resume stop the timers and the scene, time up ends the round (GameOver), counts it and keeps
- * its coins, and the way back to the menu goes through PostGame.
+ * The round. Entering the game state clears the scene (OnPrepareScene), creates the players
+ * (their weapon is the one chosen in the shop), runs the countdown and then the round timer,
+ * which sends TimerTick with the seconds left every second; the ExtraTime boost lengthens it.
+ * Pause and resume stop the timers and the scene, time up ends the round (GameOver), counts it and
+ * keeps its coins, and the way back to the menu goes through PostGame. The first round on a first
+ * start runs the tutorial beside it: smash something, then pick up a coin and a power-up.
  */
 using System;
 using System.Collections;
@@ -23,9 +25,13 @@ public class GameModule : AbstractModule
 	public int playerCount = 1;
 
 	private Timer roundTimer;
+	private Player[] players = new Player[ 0 ];
 	private int secondsLeft;
 	private bool timerSleeping;
 	private bool running;
+	private bool tutorialRound;
+	private bool scored;
+	private int tutorialTasksLeft;
 
 	public static bool isGamePaused()
 	{
@@ -36,12 +42,14 @@ public class GameModule : AbstractModule
 	{
 		base.Awake();
 		instance = this;
+		BoostSelectModuleNGUI.activeBoostsSetEvent += onBoostsSet;
 	}
 
 	public override void OnDestroy()
 	{
 		if( instance == this )
 			instance = null;
+		BoostSelectModuleNGUI.activeBoostsSetEvent -= onBoostsSet;
 		base.OnDestroy();
 	}
 
@@ -72,6 +80,9 @@ public class GameModule : AbstractModule
 		case PEvent.TimerSleepEnded:
 			timerSleeping = false;
 			break;
+		case PEvent.AddScore:
+			scored = true;
+			break;
 		}
 	}
 
@@ -82,8 +93,40 @@ public class GameModule : AbstractModule
 		running = false;
 		timerSleeping = false;
 		secondsLeft = ROUND_SECONDS;
+		tutorialRound = SaveManager.loadValueInt( "RoundCount" ) == 0;
 		broadcastToScene( "OnPrepareScene" );
+		createPlayers();
 		StartCoroutine( countdown() );
+	}
+
+	private void createPlayers()
+	{
+		players = new Player[ playerCount ];
+		for( int i = 0; i < playerCount; i++ )
+		{
+			players[ i ] = new Player();
+			players[ i ].playerIndex = i;
+			players[ i ].createCharacter();
+			players[ i ].createController();
+			players[ i ].character.GetComponent<PlayerCharacter>().SetWeapon( WeaponData.currentWeapon );
+		}
+	}
+
+	private void destroyPlayers()
+	{
+		foreach( Player player in players )
+		{
+			player.destroyController();
+			player.destroyCharacter();
+		}
+		players = new Player[ 0 ];
+	}
+
+	// The boosts are set at the countdown: ExtraTime lengthens this round.
+	private void onBoostsSet( BoostType[] _boosts )
+	{
+		if( _boosts != null && Array.IndexOf( _boosts, BoostType.ExtraTime ) >= 0 )
+			secondsLeft += Constants.BOOST_TIME_ADDITION;
 	}
 
 	private IEnumerator countdown()
@@ -101,6 +144,52 @@ public class GameModule : AbstractModule
 		Lantalin.dispatchEvent( new PEventObject( PEvent.StartGame ) );
 		roundTimer = Timer.create();
 		roundTimer.setTimer( 1f, onSecond, true );
+		if( tutorialRound )
+			StartCoroutine( tutorial() );
+	}
+
+	private IEnumerator tutorial()
+	{
+		ControllerGroup controls = players[ 0 ].controllerGroup;
+		Lantalin.dispatchEvent( new PEventObject( PEvent.EnterTutorial ) );
+		controls.lockMovement();
+		controls.lockAttack();
+		Lantalin.dispatchEvent( new EffectTextPEventObject( PEvent.EffectText, Constants.TUTORIALTEXT[ 0 ], FontColor.Gold ) );
+		yield return new WaitForSeconds( COUNTDOWN_STEP );
+		Lantalin.dispatchEvent( new PEventObject( PEvent.StartTutorial ) );
+		controls.unlockMovement();
+		controls.unlockAttack();
+		controls.attentionMove();
+		controls.attentionAttack();
+		scored = false;
+		while( !scored )
+			yield return null;
+		controls.stopMoveAttention();
+		controls.clearAttentionAndHideAttack();
+		Lantalin.dispatchEvent( new PEventObject( PEvent.TutorialDone ) );
+		ITutorial[] tasks = { gameObject.AddComponent<TutorialCoins>(), gameObject.AddComponent<TutorialPowerup>() };
+		tutorialTasksLeft = tasks.Length;
+		foreach( ITutorial task in tasks )
+			task.taskCompletedEvent += onTutorialTask;
+	}
+
+	private void onTutorialTask()
+	{
+		Lantalin.dispatchEvent( new PEventObject( PEvent.TutorialDone ) );
+		if( --tutorialTasksLeft == 0 )
+			endTutorial();
+	}
+
+	private void endTutorial()
+	{
+		if( !tutorialRound )
+			return;
+		tutorialRound = false;
+		foreach( MonoBehaviour task in GetComponents<TutorialCoins>() )
+			Destroy( task );
+		foreach( MonoBehaviour task in GetComponents<TutorialPowerup>() )
+			Destroy( task );
+		Lantalin.dispatchEvent( new PEventObject( PEvent.ExitTutorial ) );
 	}
 
 	private void onSecond()
@@ -116,6 +205,7 @@ public class GameModule : AbstractModule
 	private void timeUp()
 	{
 		running = false;
+		endTutorial();
 		destroyTimer();
 		Lantalin.dispatchEvent( new PEventObject( PEvent.GameOver ) );
 		if( gameEnded != null )
@@ -153,7 +243,9 @@ public class GameModule : AbstractModule
 		if( paused )
 			resumeGame();
 		running = false;
+		endTutorial();
 		destroyTimer();
+		destroyPlayers();
 		broadcastToScene( "OnExitIngame" );
 		if( exitGame != null )
 			exitGame();

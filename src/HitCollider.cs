@@ -6,6 +6,7 @@ public class HitCollider : MonoBehaviour {
 
 	void Awake() {
 		instance = this;
+		onPress = null;
 		disable ();
 	}
 

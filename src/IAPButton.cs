@@ -41,8 +41,10 @@ public class IAPButton : MonoBehaviour
         {
             return;
         }
+        LantalinState openedFrom = instance.state;
         instance.changeStateTo(LantalinState.IAPStore);
         missionsView.hide();
+        IAPView.instance.show(openedFrom);
     }
 
     void onAttentionEvent()

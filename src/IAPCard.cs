@@ -9,6 +9,8 @@ public class IAPCard : MonoBehaviour
     [SerializeField] private ValvorioIAP iapProductType;
     private bool isAvailable;
 
+    public ValvorioIAP productType { get { return iapProductType; } }
+
     void Awake()
     {
         if (isAvailable)

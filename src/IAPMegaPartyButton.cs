@@ -26,6 +26,7 @@ public class IAPMegaPartyButton : MonoBehaviour
     {
         SharedIAPModule.iapPurchaseCompletedEvent -= onPurchaseCheck;
         instance = null;
+        isShown = false;
     }
 
     void onPurchaseCheck(ValvorioIAP _type)

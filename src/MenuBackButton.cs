@@ -1,11 +1,29 @@
+/*
+ * The back button of the screens between the menu and a round. The screen that shows it listens
+ * to pressedEvent; School_NGUI holds the instance.
+ */
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class MenuBackButton : MonoBehaviour
 {
 	public static event Action pressedEvent;
-	public static void show() { }
-	public static void hide() { }
+
+	public static void show()
+	{
+		School_NGUI.getBackButtonCachedInstance().gameObject.SetActive( true );
+	}
+
+	public static void hide()
+	{
+		School_NGUI.getBackButtonCachedInstance().gameObject.SetActive( false );
+	}
+
+	public void UI_onPressed()
+	{
+		if( pressedEvent != null )
+		{
+			pressedEvent();
+		}
+	}
 }

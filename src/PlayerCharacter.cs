@@ -91,7 +91,6 @@ public class PlayerCharacter : MonoBehaviour
         currentWeapon.BindDamagePointsToPlayer(transform);
         attackButtonReleaseEvent += currentWeapon.registerButtonReleased;
 
-        currentWeapon = GetComponentInChildren<Weapon>();
         currentWeapon.AttackCompleted += onAttackCompleted;
 
         trail = currentWeapon.GetComponentInChildren<ToggleTrailRenderer>();
@@ -110,7 +109,7 @@ public class PlayerCharacter : MonoBehaviour
         {
             currentWeapon.AttackCompleted -= onAttackCompleted;
             trail = null;
-            Destroy(currentWeapon);
+            Destroy(currentWeapon.gameObject);
             currentWeapon = null;
         }
     }

@@ -73,7 +73,7 @@ public class PowerUpEffectModule : AbstractModule{
 	
 	private void updateTimeScales( float modifier ){
 		Time.timeScale = modifier;
-		Time.fixedDeltaTime = originalFixedDelta / modifier;
+		Time.fixedDeltaTime = originalFixedDelta * modifier;
 	}
 
 	private IEnumerator resetSpeed(){

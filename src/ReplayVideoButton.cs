@@ -1,8 +1,12 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
+/*
+ * The button that opens the recorded video of the last round.
+ */
 using UnityEngine;
 
 public class ReplayVideoButton : MonoBehaviour
 {
+	void OnClick()
+	{
+		ValvorioKamcord.showReplay();
+	}
 }

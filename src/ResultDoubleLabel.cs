@@ -6,7 +6,7 @@ public class ResultDoubleLabel : MonoBehaviour
 
 	public static ResultLabelOption displayMode = ResultLabelOption.ScoreThenCoinsNoRoll;
 
-	private static ResultDoubleLabel instance;
+	public static ResultDoubleLabel instance { get; private set; }
 
 
 	[SerializeField] private ResultScoreLabel scoreLabel;

@@ -1,31 +1,50 @@
 /*
- * The root of a room. Rooms are numbered in the order they are made during a round, starting from
- * 0 when the scene is prepared for a new round; the latest one is where the player spawns and where
- * a broken door's coins land. Entering a room raises its own event and the static one with its
- * number.
+ * The root of a room. Rooms are numbered in the order they are made during a round: the scene's
+ * first room is 0 and each next one is one more; when the scene is prepared for a new round the
+ * first room is made again. The latest one is where the player spawns and where a broken door's
+ * coins land. The player stepping onto its floor (a trigger) enters it: its own event and the static
+ * one with its number go out, and the next room is made behind its door.
  */
 using System;
 using UnityEngine;
 
 public class Room : MonoBehaviour
 {
+	public const string ROOM_PREFAB = "Rooms/Room";
+
 	public static event Action<int> roomEnteredEvent;
 	public event Action thisRoomEnteredEvent;
 
 	private static Room latestRoom;
-	private static int roomsMade;
+
+	[SerializeField] private Transform nextRoomPoint;
+	private bool entered;
 
 	public int roomNumber { get; private set; }
 
 	void Awake()
 	{
-		roomNumber = roomsMade++;
 		latestRoom = this;
 	}
 
+	// A new round: every room of the last one goes, and the first is made again where it was (once,
+	// however often the round is prepared before the room has gone). A first room that nobody has
+	// entered yet stays.
 	void OnPrepareScene()
 	{
-		roomsMade = 0;
+		if( roomNumber == 0 && !entered )
+			return;
+		if( roomNumber == 0 )
+			makeRoom( transform.position, transform.rotation, transform.parent, 0 );
+		roomNumber = -1;
+		Destroy( gameObject );
+	}
+
+	private static void makeRoom( Vector3 _position, Quaternion _rotation, Transform _parent, int _roomNumber )
+	{
+		GameObject room = (GameObject)Instantiate( Resources.Load( ROOM_PREFAB ), _position, _rotation );
+		room.transform.parent = _parent;
+		room.GetComponent<Room>().roomNumber = _roomNumber;
 	}
 
 	public static Room getLatestRoom()
@@ -38,8 +57,17 @@ public class Room : MonoBehaviour
 		return GetComponentsInChildren<CoinSpawnPoint>();
 	}
 
+	void OnTriggerEnter( Collider _other )
+	{
+		if( !entered && _other.GetComponent<PlayerCharacter>() != null )
+			enter();
+	}
+
 	public void enter()
 	{
+		entered = true;
+		if( nextRoomPoint != null )
+			makeRoom( nextRoomPoint.position, nextRoomPoint.rotation, transform.parent, roomNumber + 1 );
 		if( thisRoomEnteredEvent != null )
 			thisRoomEnteredEvent();
 		if( roomEnteredEvent != null )

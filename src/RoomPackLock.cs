@@ -16,7 +16,7 @@ public class RoomPackLock : MonoBehaviour
 
     private void Start ()
     {
-		label.text="UNLOCK " + HowManyToUnlock.ToString() + " ROOMS";
+		CheckMyState(true);
 	}
 
     private void onRoomPackCountChanged(int _count) {

@@ -1,3 +1,5 @@
+// The room pack screen on "NGUI Root/RoomPacks" (School_NGUI adds it there): shows and hides the pack buttons under
+// it and gives each its data and label colours.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -5,7 +7,26 @@ using UnityEngine;
 
 public class RoomPackView : MonoBehaviour
 {
-	public void Show() { }
-	public void Hide() { }
-	public void setColors( Color _a, Color _b ) { }
+	private Color labelColorOn, labelColorOff;
+
+	public void Show()
+	{
+		gameObject.SetActive( true );
+		foreach( RoomPackToggleButton button in GetComponentsInChildren<RoomPackToggleButton>( true ) )
+		{
+			button.setLabelColors( labelColorOn, labelColorOff );
+			button.setData( button.getData() );
+		}
+	}
+
+	public void Hide()
+	{
+		gameObject.SetActive( false );
+	}
+
+	public void setColors( Color _a, Color _b )
+	{
+		labelColorOn = _a;
+		labelColorOff = _b;
+	}
 }

@@ -34,7 +34,7 @@ public class SceneComboMeter : MonoBehaviour
 	{
 		if(meterPips!=null) {
 			for(int i=meterPips.Length-1;i>-1;i--) {
-				Destroy(meterPips[i]);
+				Destroy(meterPips[i].gameObject);
 			}
 			meterPips=null;
 		}

@@ -47,6 +47,9 @@ public class ScoreModule : AbstractModule {
 		case PEvent.EnterMenu:
 		case PEvent.CloseRewardLottery:
 			StopAllCoroutines();
+			if( SaveManager.loadValueInt( "RoundCount" ) >= 1 ){
+				ResultDoubleLabel.instance.show();
+			}
 			if( SaveManager.loadValueInt( "RoundCount" ) >= 1 && !prepareFanfare ){
 				long lastScore = SaveManager.loadValueLong( "LastScore" );
 				StartCoroutine( resultIn( lastScore ) );
@@ -98,7 +101,7 @@ public class ScoreModule : AbstractModule {
 			return;
 		}
 		
-		if( score + _addition > long.MaxValue ){
+		if( _addition > long.MaxValue - score ){
 			score = long.MaxValue;
 		}else{
 			score += _addition;
@@ -166,6 +169,7 @@ public class ScoreModule : AbstractModule {
 	}
 	
 	private void removeResultScore(){
+		ResultDoubleLabel.instance.hide();
 	}
 	
 	private IEnumerator resultIn( long _result ){

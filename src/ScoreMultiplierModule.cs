@@ -75,7 +75,7 @@ public class ScoreMultiplierModule : AbstractModule{
 		multiplier = newMultiplier;
 		 
 		Vector3 relative = ScoreModule.SCORE_POSITION_INGAME + Vector3.left * 10;
-		multiplierUIText = T2DString.createString<T2DString>( string.Format("X{0:0}", newMultiplier ), relative, 0.75f, FAlign.RIGHT, FAlign.TOP, FontColor.Epic );
+		multiplierUIText = T2DString.createString<T2DString>( string.Format("X{0:0.#}", newMultiplier ), relative, 0.75f, FAlign.RIGHT, FAlign.TOP, FontColor.Epic );
 		multiplierUIText.slamInScreenSmall();
 	}
 

@@ -53,7 +53,7 @@ public class ScreenBorderFlasher : MonoBehaviour
 	{
 		if(currentTween != null)
 		{
-			Destroy(currentTween);
+			DestroyImmediate(currentTween);
 			currentTween = null;
 		}
 
@@ -70,7 +70,7 @@ public class ScreenBorderFlasher : MonoBehaviour
 		}
 
 		if (currentTween != null) {
-			Destroy (currentTween);
+			DestroyImmediate (currentTween);
 			currentTween = null;
 		}
 

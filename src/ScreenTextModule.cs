@@ -35,6 +35,8 @@ public class ScreenTextModule : AbstractModule{
 		case PEvent.ResetApplication: 
 			StopAllCoroutines();
 			messageList.Clear();
+			T2D.safeDestroy( ref notificationString );
+			readyForNextMessage = true;
 			break;
 		}
 	}

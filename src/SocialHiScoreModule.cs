@@ -58,6 +58,12 @@ public class SocialHiScoreModule : AbstractModule {
                     ValvorioFb.QueryScores();
                 }
                 break;
+            case PEvent.EnterMenu:
+                HighScoreList_NGUI.Show();
+                break;
+            case PEvent.ExitMenu:
+                HighScoreList_NGUI.Hide();
+                break;
         }
     }
 

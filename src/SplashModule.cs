@@ -17,6 +17,8 @@ public class SplashModule : AbstractModule
 		switch( thisEvent.m_event ) {
 			case PEvent.EnterSplash:
 				Camera.main.clearFlags = CameraClearFlags.SolidColor;
+				WeaponData.loadWeaponData();
+				WeaponManager.initialize();
 				if( LantalinLoadToSplashComplete != null ) {
 					LantalinLoadToSplashComplete();
 				}

@@ -21,6 +21,7 @@ public class SuperRandomBlastMegaHyperModule : AbstractModule
 				IntPEventObject intObj = (IntPEventObject)thisEvent;
 				if(isEnabled && intObj.m_int == 10){
 					StarMode.StartPowerUp();
+					StartCoroutine( flash() );
 				}
 				break;
 		}

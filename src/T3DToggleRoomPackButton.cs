@@ -50,6 +50,7 @@ public class T3DToggleRoomPackButton : T3DButton
 	private void updateToggleState(RoomPackState _state)
 	{
 		setToggle(_state == RoomPackState.selected);
+		currentState = _state;
 	}
 	protected override void onButtonRelease ()
 	{

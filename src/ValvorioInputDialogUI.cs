@@ -29,7 +29,7 @@ public class ValvorioInputDialogUI : MonoBehaviour
     }
     public string getCurrentInput()
     {
-        return inputField.label.text;
+        return inputField.value;
     }
     public void setTitle(string _text)
     {

@@ -18,6 +18,8 @@ public class WWWImageDownload : MonoBehaviour {
 		yield return www;
 		
 		if( string.IsNullOrEmpty( www.error ) == false ) {
+			cleanup();
+			yield break;
 		}
 		
 		_callback( www.texture );

@@ -23,12 +23,31 @@ public static class Controls
 		return "";
 	}
 
+	// A touch that goes down and up; an NGUI control under it is pressed as NGUI's camera would press it.
 	public static void tap(float x, float y)
 	{
+		GameObject control = nguiControlAt(x, y);
 		Input.feedTouch(0, new Vector2(x, y), TouchPhase.Began);
+		if (control != null)
+			control.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 		Engine.frame();
 		Input.feedTouch(0, new Vector2(x, y), TouchPhase.Ended);
+		if (control != null)
+		{
+			control.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			control.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		}
 		Engine.frame();
+	}
+
+	// The NGUI control under a screen point: the nearest collider on the layers of NGUI's camera.
+	static GameObject nguiControlAt(float x, float y)
+	{
+		GameObject cam = GameObject.Find("NGUI Root/Camera");
+		RaycastHit hit;
+		if (cam == null || !Physics.Raycast(cam.GetComponent<Camera>().ScreenPointToRay(new Vector3(x, y, 0)), out hit, float.MaxValue, cam.GetComponent<Camera>().cullingMask))
+			return null;
+		return hit.collider.gameObject;
 	}
 
 	public static void drag(float x1, float y1, float x2, float y2, float seconds)
@@ -56,6 +75,8 @@ public static class Controls
 		b.Append('\n');
 		foreach (UILabel label in Object.FindObjectsOfType<UILabel>().Where(l => l.enabled).OrderBy(l => path(l.transform)))
 			b.Append("label ").Append(path(label.transform)).Append(": ").Append(label.text).Append('\n');
+		foreach (T2DString text in Object.FindObjectsOfType<T2DString>().Where(s => s.getText() != null).OrderBy(s => s.getText()))
+			b.Append("text: ").Append(text.getText()).Append('\n');
 		return b.ToString();
 	}
 }

@@ -33,9 +33,11 @@ namespace UnityEngine
 		internal static void addRoot(GameObject g) { objects.Add(g); }
 		internal static IEnumerable<GameObject> sceneObjects() { return objects.Where(g => !g.destroyed); }
 
-		// Everything the engine held is dropped: a new run starts from nothing.
+		// Everything the engine held is destroyed (OnDisable, OnDestroy) and dropped: a new run starts from nothing.
 		public static void reset()
 		{
+			foreach (GameObject g in sceneObjects().Where(g => g.transform.parent == null).ToList())
+				destroyNow(g);
 			objects.Clear();
 			behaviours.Clear();
 			destroyQueue.Clear();

@@ -47,4 +47,21 @@ public class SettingsTests
 		Play.boot("RoundCount", "1");
 		Assert.Contains("label NGUI Root/Settings/Version: 1.0", Play.run("wait 3", "show"));
 	}
+
+	[Fact]
+	public void theFirstRoundOfAFirstStartTeachesSmashingThenSetsThePickUpTasksUntilTheRoundEnds()
+	{
+		Play.boot();
+		Play.run("wait 5");
+		Assert.Equal(LantalinState.Game, Play.state);
+		Assert.Null(Lantalin.instance.GetComponent<TutorialCoins>());
+		Play.run("tap 700 320", "wait 1");
+		Assert.NotNull(Lantalin.instance.GetComponent<TutorialCoins>());
+		Assert.NotNull(Lantalin.instance.GetComponent<TutorialPowerup>());
+		Play.run("wait 70");
+		Assert.Null(Lantalin.instance.GetComponent<TutorialCoins>());
+		Play.restart();
+		Play.run("wait 3", "click NGUI Root/MainMenuView/Play", "wait 1", "click NGUI Root/MenuForwardButton", "wait 5", "tap 700 320", "wait 1");
+		Assert.Null(Lantalin.instance.GetComponent<TutorialCoins>());
+	}
 }
