@@ -196,10 +196,37 @@ public class UIPopupList : MonoBehaviour
 
 	public void Clear() { items.Clear(); }
 
+	// A click opens the list: each item is a child control that a click chooses; a second click closes it.
 	void OnClick()
 	{
 		if (enabled)
-			isOpen = !isOpen;
+			open(!isOpen);
+	}
+
+	internal void open(bool state)
+	{
+		isOpen = state;
+		foreach (Transform child in transform.Cast<Transform>().Where(c => c.GetComponent<UIPopupItem>() != null).ToList())
+			UnityEngine.Object.Destroy(child.gameObject);
+		if (isOpen)
+			foreach (string item in items)
+			{
+				GameObject g = new GameObject(item);
+				g.transform.SetParent(transform, false);
+				g.AddComponent<UILabel>().text = item;
+				g.AddComponent<UIPopupItem>().list = this;
+			}
+	}
+}
+
+public class UIPopupItem : MonoBehaviour
+{
+	[NonSerialized] public UIPopupList list;
+
+	void OnClick()
+	{
+		list.value = name;
+		list.open(false);
 	}
 }
 

@@ -1,4 +1,3 @@
-using UnityEngine;
 using Xunit;
 
 public class SettingsTests
@@ -34,11 +33,12 @@ public class SettingsTests
 	public void theLanguageListOffersTheLanguagesAndKeepsTheChoice()
 	{
 		Play.boot("RoundCount", "1");
-		Play.run("wait 3");
-		UIPopupList list = GameObject.Find("NGUI Root/Settings/Language").GetComponent<UIPopupList>();
-		Assert.Equal(new[] { "English", "Finnish" }, list.items);
-		list.value = "Finnish";
-		Assert.Contains("Language=Finnish", Play.run("show"));
+		string open = Play.run("wait 3", "click NGUI Root/Settings/Language", "show");
+		Assert.Contains("Language/English: English", open);
+		Assert.Contains("Language/Finnish: Finnish", open);
+		string chosen = Play.run("click NGUI Root/Settings/Language/Finnish", "show");
+		Assert.Contains("Language=Finnish", chosen);
+		Assert.DoesNotContain("Language/English", chosen);
 	}
 
 	[Fact]
