@@ -19,6 +19,7 @@ public class SplashModule : AbstractModule
 				Camera.main.clearFlags = CameraClearFlags.SolidColor;
 				WeaponData.loadWeaponData();
 				WeaponManager.initialize();
+				CoinSpawner.oneTimeInitialization();
 				if( LantalinLoadToSplashComplete != null ) {
 					LantalinLoadToSplashComplete();
 				}
@@ -60,6 +61,8 @@ public class SplashModule : AbstractModule
 		if( SaveManager.loadValueInt( "RoundCount" ) == 0 ) {
 			runFirstTimeGame();
 		} else  {
+			PowerupSpawner.powerupsEnabled = true;
+			CoinSpawner.setCoinsAllowed( true );
     		Lantalin.dispatchEvent( new PEventObject( PEvent.SplashEndingWithAd ) );
 			Lantalin.instance.changeStateTo( LantalinState.Menu );
 		}
