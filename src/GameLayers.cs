@@ -1,8 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
+/*
+ * Draw orders of the game's own sprites on the 2D layer, cast to int where a sprite's order is set.
+ */
 public enum GameLayers
 {
 	CONTROL_BUTTON = 8
