@@ -20,7 +20,7 @@ public class BaseProp : AbstractDeath
             PropBreakPool.getObject(debris, transform.position, transform.rotation);
         }
 
-        Lantalin.dispatchEvent(new ScorePEventObject(PEvent.AddScore, score, ScoreType.Normal, Frenzy.isInFrenzy(), 0f, false));
+        Lantalin.dispatchEvent(new ScorePEventObject(PEvent.AddScore, (int)(score * GameModule.getScoreMultiplier()), ScoreType.Normal, Frenzy.isInFrenzy(), 0f, false));
 
         if (PropDestroyed != null)
         {

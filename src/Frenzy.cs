@@ -48,7 +48,7 @@ public class Frenzy : MonoBehaviour
 			if( FrenzyStarted != null )
 				FrenzyStarted();
 			Lantalin.dispatchEvent( new PEventObject( PEvent.EnterFrenzy ) );
-			Lantalin.dispatchEvent( new FloatPEventObject( PEvent.ScoreMultiplierChange, RankScoreMultiplier.multiplier * Constants.FRENZY_MULTIPLIER ) );
+			Lantalin.dispatchEvent( new FloatPEventObject( PEvent.ScoreMultiplierChange, GameModule.getScoreMultiplier() ) );
 			frenzyTimer = Timer.create();
 		}
 		else
@@ -70,7 +70,7 @@ public class Frenzy : MonoBehaviour
 		if( FrenzyEnded != null )
 			FrenzyEnded();
 		Lantalin.dispatchEvent( new PEventObject( PEvent.ExitFrenzy ) );
-		Lantalin.dispatchEvent( new FloatPEventObject( PEvent.ScoreMultiplierChange, RankScoreMultiplier.multiplier ) );
+		Lantalin.dispatchEvent( new FloatPEventObject( PEvent.ScoreMultiplierChange, GameModule.getScoreMultiplier() ) );
 		if( frenzyTimer != null )
 			frenzyTimer.destroy();
 	}

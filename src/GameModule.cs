@@ -5,6 +5,8 @@
  * Pause and resume stop the timers and the scene, time up ends the round (GameOver), counts it and
  * keeps its coins, and the way back to the menu goes through PostGame. The first round on a first
  * start runs the tutorial beside it: smash something, then pick up a coin and a power-up.
+ * The controls come with StartGame. The round's score multiplier is the rank's, one more with the
+ * ExtraMultiplier boost, times Constants.FRENZY_MULTIPLIER in a frenzy.
  */
 using System;
 using System.Collections;
@@ -14,6 +16,7 @@ public class GameModule : AbstractModule
 {
 	public const int ROUND_SECONDS = 60;
 	private const float COUNTDOWN_STEP = 1f;
+	private const int BOOST_MULTIPLIER_ADDITION = 1;
 
 	public static GameModule instance { get; private set; }
 	public static event Action gameStarting;
@@ -21,6 +24,7 @@ public class GameModule : AbstractModule
 	public static event Action exitGame;
 
 	private static bool paused;
+	private static int boostMultiplier;
 
 	public int playerCount = 1;
 
@@ -36,6 +40,12 @@ public class GameModule : AbstractModule
 	public static bool isGamePaused()
 	{
 		return paused;
+	}
+
+	public static float getScoreMultiplier()
+	{
+		float multiplier = RankScoreMultiplier.multiplier + boostMultiplier;
+		return Frenzy.isInFrenzy() ? multiplier * Constants.FRENZY_MULTIPLIER : multiplier;
 	}
 
 	public override void Awake()
@@ -107,7 +117,6 @@ public class GameModule : AbstractModule
 			players[ i ] = new Player();
 			players[ i ].playerIndex = i;
 			players[ i ].createCharacter();
-			players[ i ].createController();
 			players[ i ].character.GetComponent<PlayerCharacter>().SetWeapon( WeaponData.currentWeapon );
 		}
 	}
@@ -122,11 +131,12 @@ public class GameModule : AbstractModule
 		players = new Player[ 0 ];
 	}
 
-	// The boosts are set at the countdown: ExtraTime lengthens this round.
+	// The boosts are set at the countdown: ExtraTime lengthens this round, ExtraMultiplier raises its multiplier.
 	private void onBoostsSet( BoostType[] _boosts )
 	{
 		if( _boosts != null && Array.IndexOf( _boosts, BoostType.ExtraTime ) >= 0 )
 			secondsLeft += Constants.BOOST_TIME_ADDITION;
+		boostMultiplier = _boosts != null && Array.IndexOf( _boosts, BoostType.ExtraMultiplier ) >= 0 ? BOOST_MULTIPLIER_ADDITION : 0;
 	}
 
 	private IEnumerator countdown()
@@ -142,6 +152,8 @@ public class GameModule : AbstractModule
 		}
 		running = true;
 		Lantalin.dispatchEvent( new PEventObject( PEvent.StartGame ) );
+		foreach( Player player in players )
+			player.createController();
 		roundTimer = Timer.create();
 		roundTimer.setTimer( 1f, onSecond, true );
 		if( tutorialRound )

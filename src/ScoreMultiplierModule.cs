@@ -35,7 +35,7 @@ public class ScoreMultiplierModule : AbstractModule{
 
 	private IEnumerator showMultiplierInCountdown(){
 		yield return new WaitForSeconds(1f);
-		float tempMultiplier = RankScoreMultiplier.multiplier;
+		float tempMultiplier = GameModule.getScoreMultiplier();
 		multiplier = 0;
 		createMultiplier( tempMultiplier );
 	}

@@ -92,6 +92,21 @@ public class RoundTests
 	}
 
 	[Fact]
+	public void aSmashScoresTimesTheRankTheBoostAndTheFrenzyOnceTheCountdownIsOver()
+	{
+		Play.boot("RoundCount", "1", "SetsCompleted", "1", "scoreMultiplier", "1");
+		Play.run("wait 3", "click NGUI Root/MainMenuView/Play", "wait 1", "click NGUI Root/MenuForwardButton");
+		int props = Object.FindObjectsOfType<BaseProp>().Length;
+		Play.run("tap 700 320", "wait 4");
+		Assert.Equal(props, Object.FindObjectsOfType<BaseProp>().Length);
+		Assert.Contains("X3", texts());
+		Frenzy.ForceFrenzyEnter();
+		Play.run("tap 700 320", "wait 2");
+		Assert.Contains("X6", texts());
+		Assert.Equal(60, ScoreModule.getCurrentScore());
+	}
+
+	[Fact]
 	public void theRankMultiplierShowsAtTheCountdownAndOneAndAHalfShowsAsIs()
 	{
 		startRound();
