@@ -124,7 +124,7 @@ public class School_NGUI : MonoBehaviour
     }
     public void HideMissions()
     {
-        CoinView.hide();
+        if (Lantalin.instance.state != LantalinState.Menu) { CoinView.hide(); }
         missionsView.hide();
     }
     public void ShowMissions()

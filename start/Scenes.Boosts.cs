@@ -8,7 +8,6 @@ public static partial class Scenes
 	{
 		lantalin.AddComponent<BoostSelectModuleNGUI>();
 		lantalin.AddComponent<FreeTrialDisplayModule>();
-		lantalin.AddComponent<RoomPackSelectionModuleNGUI>();
 
 		GameObject boostsMenu = Wire.child(ngui, "BoostsMenu_NGUI");
 		GameObject boostsRoot = Wire.child(boostsMenu, "Boosts");

@@ -1,11 +1,11 @@
-// The menu's settings: the sound toggle, the graphics tier button, the language list and the version label.
+// The menu's settings, under its view: the sound toggle, the graphics tier button, the language list and the version label.
 using UnityEngine;
 
 public static partial class Scenes
 {
-	static partial void buildSettings(GameObject lantalin, GameObject ngui)
+	static partial void buildSettings(GameObject menu)
 	{
-		GameObject settings = Wire.child(ngui, "Settings");
+		GameObject settings = Wire.child(menu, "Settings");
 
 		GameObject sound = Wire.child(settings, "Sound");
 		ValvorioTogglePEvent toggle = sound.AddComponent<ValvorioTogglePEvent>();

@@ -19,19 +19,19 @@ public static partial class Scenes
 		Wire.set(school, "labelColorActive", Color.white);
 		Wire.set(school, "labelColorDisabled", Color.grey);
 
-		// The menu: play, shop, room packs and the store change the screen; the daily word and the missions open their views;
-		// more games asks for the house's other apps.
+		// The menu: play, shop and the store change the screen; the daily word and the missions open their views;
+		// more games asks for the house's other apps; the settings are part of it.
 		GameObject menu = Wire.child(ngui, "MainMenuView");
 		MainMenuView menuView = Wire.set(menu.AddComponent<MainMenuView>(), "personalBestLabel", Wire.add<UILabel>(menu, "PersonalBest"));
 		Wire.set(Wire.add<ValvorioLantalinStateButton>(menu, "Play"), "goToWhenPressed", LantalinState.BoostSelection);
 		Wire.set(Wire.add<ValvorioLantalinStateButton>(menu, "Shop"), "goToWhenPressed", LantalinState.Shop);
-		Wire.set(Wire.add<ValvorioLantalinStateButton>(menu, "RoomPacks"), "goToWhenPressed", LantalinState.RoomPackSelection);
 		shopButton(Wire.child(menu, "DailyWord"), menuView, "dailyWordButtonPressed");
 		shopButton(Wire.child(menu, "Missions"), school, "ShowMissions");
 		IAPButton store = Wire.add<IAPButton>(menu, "Store");
 		shopButton(store.gameObject, store, "UI_onPressed");
 		ValvorioPEventButton moreGames = Wire.set(Wire.add<ValvorioPEventButton>(menu, "MoreGames"), "dispatchWhenPressed", PEvent.OpenMoreGames);
 		shopButton(moreGames.gameObject, moreGames, "UI_OnPress");
+		buildSettings(menu);
 
 		string[] layouts = { "coinViewFull", "coinViewNoDoubler", "coinViewNoIAP" };
 		foreach (string layout in layouts)

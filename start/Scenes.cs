@@ -63,7 +63,6 @@ public static partial class Scenes
 		buildMissions(lantalin, ngui);
 		buildDaily(lantalin, ngui);
 		buildStore(lantalin, ngui);
-		buildSettings(lantalin, ngui);
 		buildShop(lantalin, ngui);
 
 		foreach (GameObject g in new[] { cameraObject, plugins, device, ngui, lantalin, loader })
@@ -85,7 +84,7 @@ public static partial class Scenes
 	static partial void buildMissions(GameObject lantalin, GameObject ngui);
 	static partial void buildDaily(GameObject lantalin, GameObject ngui);
 	static partial void buildStore(GameObject lantalin, GameObject ngui);
-	static partial void buildSettings(GameObject lantalin, GameObject ngui);
+	static partial void buildSettings(GameObject menu);
 	static partial void buildWorld(GameObject world);
 
 	static GameObject buildNGUI()

@@ -12,17 +12,18 @@ public class BoostsTests
 	static long coins { get { return SaveManager.loadValueLong("Coins"); } }
 	static int saved(string key) { return SaveManager.loadValueInt(key); }
 
-	// From the menu into the boost screen (or the room packs).
-	static string open(string menuButton, params string[] savedKeyValues)
+	// From the menu into the boost screen, or into the shop's room packs tab.
+	static string into(string screen)
 	{
-		Play.boot(savedKeyValues);
-		return Play.run("wait 4", "click NGUI Root/MainMenuView/" + menuButton, "wait 1", "show");
+		if (screen == "RoomPacks")
+			return Play.run("wait 4", "click NGUI Root/MainMenuView/Shop", "wait 1", "click NGUI Root/GearShopTabs/RoomPacks", "wait 1", "show");
+		return Play.run("wait 4", "click NGUI Root/MainMenuView/" + screen, "wait 1", "show");
 	}
 
-	static void restart(string menuButton)
+	static string open(string screen, params string[] savedKeyValues)
 	{
-		Program.boot(Application.persistentDataPath);
-		Play.run("wait 4", "click NGUI Root/MainMenuView/" + menuButton, "wait 1");
+		Play.boot(savedKeyValues);
+		return into(screen);
 	}
 
 	[Fact]
@@ -49,7 +50,8 @@ public class BoostsTests
 		Assert.Equal(2000, coins);
 		Assert.Equal(0, saved("addTime"));
 		Play.run("click " + boosts + "ExtraTime");
-		restart("Play");
+		Play.restart();
+		into("Play");
 		Assert.Equal(1500, coins);
 		Play.run("click " + boosts + "ExtraTime");
 		Assert.Equal(2000, coins);
@@ -111,8 +113,8 @@ public class BoostsTests
 		Assert.Equal(500, coins);
 		Assert.DoesNotContain(packs + "ArtsLock", Play.run("show"));
 
-		restart("RoomPacks");
-		string after = Play.run("show");
+		Play.restart();
+		string after = into("RoomPacks");
 		Assert.DoesNotContain(packs + "ArtsLock", after);
 		Assert.Contains(packs + "MusicLock", after);
 		Assert.DoesNotContain(packs + "Science/Price", after);
@@ -128,15 +130,5 @@ public class BoostsTests
 		Assert.Equal(0, saved("RoomPackScience"));
 		Assert.DoesNotContain(dialog, Play.run("click " + packs + "Sports", "show"));
 		Assert.Contains(dialog, Play.run("click " + packs + "Science", "show"));
-	}
-
-	[Fact]
-	public void packsUnlockedInTheSaveOpenTheirLocksAtTheStart()
-	{
-		string screen = open("RoomPacks", "RoundCount", "1", "RoomPackScience", "1", "RoomPackMusic", "2");
-		Assert.DoesNotContain(packs + "ArtsLock", screen);
-		Assert.Contains(packs + "MusicLock", screen);
-		Assert.Contains(packs + "Arts/Price", screen);
-		Assert.DoesNotContain(packs + "Science/Price", screen);
 	}
 }

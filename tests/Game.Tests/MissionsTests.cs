@@ -23,7 +23,10 @@ public class MissionsTests
 		Assert.DoesNotContain("Mission0/Completed", shown);
 		Assert.Contains("label NGUI Root/MissionsView/Multiplier: COMPLETE THE SET FOR X2", shown);
 
-		Assert.DoesNotContain("MissionsView", Play.run("click NGUI Root/MissionsView/Close", "show"));
+		string closed = Play.run("click NGUI Root/MissionsView/Close", "show");
+		Assert.DoesNotContain("MissionsView", closed);
+		Assert.Contains("label NGUI Root/CoinView/Coins: 0", closed);
+		Assert.Contains("label NGUI Root/IAPSpeedBootsButton/Buy: BUY", closed);
 	}
 
 	[Fact]
