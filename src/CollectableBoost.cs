@@ -38,6 +38,6 @@ public class CollectableBoost: CollectableItem
 	{
 		//the whole gem is textured with the same texture using different tilings.
 		int multiplierX = Random.Range(2, 15), multiplierY = Random.Range(5, 25);
-		GetComponentInChildren<Renderer>().material.SetTextureScale("_MainTex", new Vector2(multiplierX, multiplierY));
+		m_material.SetTextureScale("_MainTex", new Vector2(multiplierX, multiplierY));
 	}
 }

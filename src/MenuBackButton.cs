@@ -1,6 +1,7 @@
 /*
  * The back button of the screens between the menu and a round. The screen that shows it listens
- * to pressedEvent; School_NGUI holds the instance.
+ * to pressedEvent; School_NGUI holds the instance. A new scene's button starts with no
+ * listeners, as HitCollider does.
  */
 using System;
 using UnityEngine;
@@ -8,6 +9,11 @@ using UnityEngine;
 public class MenuBackButton : MonoBehaviour
 {
 	public static event Action pressedEvent;
+
+	void Awake()
+	{
+		pressedEvent = null;
+	}
 
 	public static void show()
 	{

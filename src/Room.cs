@@ -3,9 +3,11 @@
  * first room is 0 and each next one is one more; when the scene is prepared for a new round the
  * first room is made again. The latest one is where the player spawns and where a broken door's
  * coins land. The player stepping onto its floor (a trigger) enters it: its own event and the static
- * one with its number go out, and the next room is made behind its door.
+ * one with its number go out, and the next room is made behind its door. The rooms are made in turn
+ * from the default room and the room of each selected room pack (loaded by the pack's load name).
  */
 using System;
+using System.Linq;
 using UnityEngine;
 
 public class Room : MonoBehaviour
@@ -42,7 +44,8 @@ public class Room : MonoBehaviour
 
 	private static void makeRoom( Vector3 _position, Quaternion _rotation, Transform _parent, int _roomNumber )
 	{
-		GameObject room = (GameObject)Instantiate( Resources.Load( ROOM_PREFAB ), _position, _rotation );
+		string[] rooms = new[] { ROOM_PREFAB }.Concat( RoomPackData.getSelectedLoadNames() ).ToArray();
+		GameObject room = (GameObject)Instantiate( Resources.Load( rooms[ _roomNumber % rooms.Length ] ), _position, _rotation );
 		room.transform.parent = _parent;
 		room.GetComponent<Room>().roomNumber = _roomNumber;
 	}

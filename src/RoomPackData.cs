@@ -23,6 +23,12 @@ public class RoomPackData
 	[SerializeField] private int unlockPrice;
 	private RoomPackState state = RoomPackState.Locked;
 
+	// The load names of the selected packs, whose rooms come into the rounds.
+	public static string[] getSelectedLoadNames()
+	{
+		return knownStates.Where( s => s.Value == RoomPackState.Selected ).Select( s => s.Key ).ToArray();
+	}
+
 	public void loadState()
 	{
 		setState( (RoomPackState)( (int)RoomPackState.Locked - SaveManager.loadValueInt( levelPackLoadName ) ) );

@@ -1,5 +1,5 @@
 // The boosts part of the main scene: the boost screen's buttons, the coin-doubler trial view and the room packs
-// with their locks ("NGUI Root/RoomPacks", where School_NGUI adds RoomPackView), and their modules.
+// with their locks ("NGUI Root/RoomPacks", where School_NGUI adds RoomPackView) and each pack's room, and their modules.
 using UnityEngine;
 
 public static partial class Scenes
@@ -59,6 +59,7 @@ public static partial class Scenes
 		Wire.set(data, "longName", name + " room pack");
 		Wire.set(data, "spriteName", "roompack_" + name.ToLowerInvariant());
 		Wire.set(data, "unlockPrice", price);
+		Engine.registerResource("RoomPack" + name, () => buildRoom(new GameObject("RoomPack" + name), null));
 		RoomPackToggleButton button = g.AddComponent<RoomPackToggleButton>();
 		Wire.set(button, "data", data);
 		Wire.set(button, "m_label", Wire.add<UILabel>(g, "Label"));

@@ -14,6 +14,22 @@ public static partial class Scenes
 		("Props/Table", new Vector3(16, 0, 5)),
 	};
 
+	// Each weapon's swing, dearer ones hitting harder and further: its damage (the combo's second swing does half as
+	// much again), how far ahead of the hand its damage point is and that point's radius. The first stands in for the default.
+	static readonly (WeaponType, int, float, float)[] weaponAttacks =
+	{
+		(WeaponType.NerfBat, 10, 1.5f, 2f),
+		(WeaponType.WoodenRuler, 12, 2f, 2.25f),
+		(WeaponType.Broom, 14, 2.25f, 2.25f),
+		(WeaponType.HockeyStick, 16, 2.5f, 2.25f),
+		(WeaponType.Bat, 18, 2.5f, 2.5f),
+		(WeaponType.FireAxe, 22, 2.75f, 2.5f),
+		(WeaponType.Guitar, 26, 3f, 2.5f),
+		(WeaponType.Katana, 30, 3f, 2.75f),
+		(WeaponType.Pen, 35, 3.25f, 2.75f),
+		(WeaponType.Lightning, 40, 3.5f, 3f),
+	};
+
 	static partial void buildPlayer(GameObject lantalin, GameObject ngui)
 	{
 		// The attack control takes taps on the right half of the screen as NGUI's camera sees it (a UI layer trigger).
@@ -40,22 +56,22 @@ public static partial class Scenes
 		c.AddComponent<PlayerCharacter>();
 		c.AddComponent<PlayerSprint>();
 
-		// The hand holds a model of each weapon (the first stands in for the default); the front of the character is its +x.
+		// The hand holds a model of each weapon; the front of the character is its +x.
 		GameObject hand = Wire.child(c, "Hand", new Vector3(0, 1, 0));
-		WeaponType[] types = { WeaponType.NerfBat, WeaponType.Guitar, WeaponType.WoodenRuler, WeaponType.Broom, WeaponType.HockeyStick,
-			WeaponType.FireAxe, WeaponType.Bat, WeaponType.Katana, WeaponType.Pen, WeaponType.Lightning };
-		Weapon[] weapons = new Weapon[types.Length];
+		Weapon[] weapons = new Weapon[weaponAttacks.Length];
 		for (int i = 0; i < weapons.Length; i++)
 		{
-			GameObject model = Wire.child(hand, types[i].ToString());
+			(WeaponType type, int damage, float reach, float radius) = weaponAttacks[i];
+			GameObject model = Wire.child(hand, type.ToString());
 			DamagePoint point = Wire.add<DamagePoint>(model, "DamagePoint");
-			point.transform.localPosition = new Vector3(1.5f, 0, 0);
+			point.transform.localPosition = new Vector3(reach, 0, 0);
+			point.radius = radius;
 			point.gameObject.AddComponent<AfterBlastCameraShake>();
 			// A swing and the combo's second swing, which follows when the attack is pressed during the first.
-			Attack swing = new Attack { animationFrame = 6, animation = animation.clips[2], damagePoint = point, damage = 10, damagaFallofType = FallofType.Linear50 };
-			Attack second = new Attack { animationFrame = 6, animation = animation.clips[3], damagePoint = point, damage = 15, damagaFallofType = FallofType.Linear50 };
+			Attack swing = new Attack { animationFrame = 6, animation = animation.clips[2], damagePoint = point, damage = damage, damagaFallofType = FallofType.Linear50 };
+			Attack second = new Attack { animationFrame = 6, animation = animation.clips[3], damagePoint = point, damage = damage * 3 / 2, damagaFallofType = FallofType.Linear50 };
 			weapons[i] = model.AddComponent<Weapon>();
-			weapons[i].type = types[i];
+			weapons[i].type = type;
 			Wire.set(weapons[i], "attacks", new[] { swing, second });
 			model.SetActive(false);
 		}

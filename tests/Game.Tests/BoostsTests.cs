@@ -131,4 +131,15 @@ public class BoostsTests
 		Assert.DoesNotContain(dialog, Play.run("click " + packs + "Sports", "show"));
 		Assert.Contains(dialog, Play.run("click " + packs + "Science", "show"));
 	}
+
+	[Fact]
+	public void aSelectedPacksRoomComesIntoTheRoundAndADeselectedOnesDoesNot()
+	{
+		foreach (string state in new[] { "2", "1" })
+		{
+			open("Play", "RoundCount", "1", "RoomPackScience", state);
+			string round = Play.run(forward, "wait 5", "show");
+			Assert.Equal(state == "2", round.Contains("Rooms/RoomPackScience(Clone)/"));
+		}
+	}
 }

@@ -1,4 +1,5 @@
 // Tests of the pickups part: coins, the magnet and the power-ups in a round, through the scene as the start builds it.
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -67,6 +68,36 @@ public class PickupsTests
 	}
 
 	[Fact]
+	public void aMagnetPulledCoinBesideAWalkingPlayerIsBroughtIn()
+	{
+		startRound();
+		GameObject coin = drop("Collectables/Coin", new Vector3(0, 0, 4));
+		Play.run("drag 300 320 400 320 1", "wait 1");
+		Assert.True(coin == null);
+	}
+
+	[Fact]
+	public void aRoomHoldsADiamondABoostGemASizeStarAndAMysteryBoxEachWithItsEffect()
+	{
+		Play.boot("RoundCount", "1", "bEndTotal", "1");
+		Play.run("wait 3", "click NGUI Root/MainMenuView/Play", "wait 1", "click NGUI Root/MenuForwardButton", "wait 5");
+		Transform room = Room.getLatestRoom().transform;
+		foreach (string item in new[] { "Diamond", "BoostGem", "SizeStar" })
+		{
+			player.position = room.Find(item).GetChild(0).position;
+			Play.run("wait 0.5");
+		}
+		Assert.Equal(50, SaveManager.loadValueInt("LastCoins"));
+		Assert.Equal(1.5f, player.localScale.x, 1);
+		DamagePoint point = new GameObject("Point").AddComponent<DamagePoint>();
+		point.transform.position = room.Find("MysteryBox").position;
+		point.applyDamage(10, FallofType.Constant);
+		Play.run("wait 0.1");
+		Assert.NotNull(room.GetComponentInChildren<CollectableCoin>());
+		Assert.Contains("EndBlast/Cost: FREE", Play.run("wait 70", "click NGUI Root/MainMenuView/Play", "wait 1", "show"));
+	}
+
+	[Fact]
 	public void everyThirdRoomOffersAPowerUp()
 	{
 		startRound();
@@ -76,7 +107,7 @@ public class PickupsTests
 			SpawnQueue.Clear(); // the daily word's letter waits in the same queue and would come first
 			Play.run("wait 0.1");
 			Room room = Room.getLatestRoom();
-			Assert.Equal(room.roomNumber % 3 == 0, room.GetComponentInChildren<PowerUpItem>() != null);
+			Assert.Equal(room.roomNumber % 3 == 0, room.GetComponentsInChildren<PowerUpItem>().Any(p => p.transform.parent == room.transform));
 		}
 	}
 

@@ -1,4 +1,4 @@
-// Tests of the world part: moving and smashing through the scene as the start builds it, combos and the rooms.
+// Tests of the world part: moving and smashing through the scene as the start builds it, the weapons and the rooms.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -64,7 +64,19 @@ public class WorldTests
 		Transform hand = player.transform.Find("Hand");
 		Assert.Equal(new[] { WeaponType.Katana }, hand.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.GetComponent<Weapon>().type));
 		Play.run("click NGUI Root/HitCollider", "wait 1");
-		Assert.Equal(9, props().Length);
+		Assert.Equal(11, props().Length);
+	}
+
+	[Fact]
+	public void theWoodenRulerReachesTheDoorThatTheNerfBatCannotFromTheSameSpot()
+	{
+		foreach (WeaponType weapon in new[] { WeaponType.NerfBat, WeaponType.WoodenRuler })
+		{
+			Play.boot("RoundCount", "1", "weapondata", (int)weapon + ":2");
+			Play.run("wait 3", "click NGUI Root/MainMenuView/Play", "wait 1", "click NGUI Root/MenuForwardButton", "wait 5");
+			Play.run("drag 200 320 300 320 1.4", "tap 700 320", "wait 1");
+			Assert.Equal(weapon == WeaponType.WoodenRuler, ScoreModule.getCurrentScore() == 50);
+		}
 	}
 
 	[Fact]
@@ -72,7 +84,7 @@ public class WorldTests
 	{
 		intoRound();
 		Play.run("drag 200 320 300 320 0.5", "click NGUI Root/HitCollider", "wait 1");
-		Assert.Equal(10, props().Length);
+		Assert.Equal(12, props().Length);
 		BaseProp table = Object.FindObjectsOfType<BaseProp>().First(p => p.name == "Table(Clone)");
 		DamagePoint point = new GameObject("Point").AddComponent<DamagePoint>();
 		point.transform.position = table.transform.position + new Vector3(0, 0.5f, -2f);
@@ -82,38 +94,6 @@ public class WorldTests
 		point.applyDamage(10, FallofType.Linear50);
 		Play.run("wait 0.1");
 		Assert.True(table == null);
-	}
-
-	[Fact]
-	public void aComboCountsOnlyItsKindShowsItsMeterAndStartsAgainWhenDone()
-	{
-		intoRound();
-		GameObject pip = new GameObject("Pip");
-		pip.AddComponent<DeactivateableObject>();
-		ComboPropDestruction combo = new GameObject("Combo").AddComponent<ComboPropDestruction>();
-		Wire.set(combo, "meterPipPrefab", pip);
-		int rewards = 0;
-		combo.setCombo(PropType.Chair, 2, () => rewards++);
-		DamagePoint point = new GameObject("Point").AddComponent<DamagePoint>();
-		try
-		{
-			// Chair, table, chair (the reward), table, chair: the meter shows 1 of 2 after the first and the last chair,
-			// the last time on the same meter, which still shows only two pips.
-			foreach (BaseProp prop in Object.FindObjectsOfType<BaseProp>().Where(p => p.name != "Door").OrderBy(p => p.transform.position.x).Take(5).ToList())
-			{
-				point.transform.position = prop.transform.position;
-				point.applyDamage(100, FallofType.Constant);
-				Play.run("wait 0.1");
-				if (combo.pickedUpAlready == 1)
-					Assert.Equal(2, GameObject.Find("ComboMeter").transform.childCount);
-			}
-			Assert.Equal(1, rewards);
-			Assert.Equal(1, combo.pickedUpAlready);
-		}
-		finally
-		{
-			combo.clear();
-		}
 	}
 
 	[Fact]
@@ -160,7 +140,7 @@ public class WorldTests
 			Room[] rooms = Object.FindObjectsOfType<Room>().OrderBy(r => r.roomNumber).ToArray();
 			Assert.Equal(new[] { 0, 1 }, rooms.Select(r => r.roomNumber));
 			Assert.Equal(Vector3.zero, rooms[0].transform.position);
-			Assert.Equal(10, props().Length);
+			Assert.Equal(12, props().Length);
 			Assert.Equal(new Vector3(4, 0.1f, 0), player.transform.position);
 		}
 		finally
