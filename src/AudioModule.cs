@@ -1,7 +1,8 @@
 /*
  * Plays the effect sounds that EffectAudio names through the audio toolkit, and mutes or unmutes
- * it with ToggleAudioOff/ToggleAudioOn, kept under DataKeys.AUDIO_MUTED. It answers the audio
- * loading stage of the splash once the saved setting is applied.
+ * it with ToggleAudioOff/ToggleAudioOn, kept under DataKeys.AUDIO_MUTED; the mute that an ad asks
+ * for (a BoolPEventObject) is not kept. It answers the audio loading stage of the splash once the
+ * saved setting is applied.
  */
 using UnityEngine;
 
@@ -19,7 +20,10 @@ public class AudioModule : AbstractModule
 				AudioController.Play( ( (MessagePEventObject)thisEvent ).m_message );
 				break;
 			case PEvent.ToggleAudioOff:
-				applyMute( true );
+				if( thisEvent is BoolPEventObject )
+					AudioController.SetGlobalVolume( 0f );
+				else
+					applyMute( true );
 				break;
 			case PEvent.ToggleAudioOn:
 				applyMute( false );

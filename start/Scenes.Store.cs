@@ -84,13 +84,13 @@ public static partial class Scenes
 		return root;
 	}
 
-	// A house ad: a 4:3 picture that opens the advertiser's page when touched, and its close button in the top right.
+	// A house ad: a flat 4:3 picture that opens the advertiser's page when touched, and its close button in the top right.
 	static GameObject storeTestAd()
 	{
 		GameObject ad = new GameObject("AppingtonTestAd");
 		ad.transform.localScale = new Vector3(4, 3, 1);
 		ad.AddComponent<MeshRenderer>();
-		ad.AddComponent<BoxCollider>();
+		ad.AddComponent<BoxCollider>().size = new Vector3(1, 1, 0);
 		ad.AddComponent<ScaleToHeight>();
 		GameObject close = Wire.child(ad, "ClosePosition", new Vector3(0.45f, 0.45f, -0.1f));
 		GameObject x = Wire.child(close, "CloseX");

@@ -93,6 +93,7 @@ public static partial class Scenes
 		Camera camera = Wire.add<Camera>(root, "Camera");
 		camera.orthographic = true;
 		camera.orthographicSize = 1;
+		camera.nearClipPlane = -10;
 		camera.clearFlags = CameraClearFlags.Depth;
 		camera.depth = 20;
 		camera.cullingMask = 1 << 5;

@@ -220,7 +220,8 @@ namespace UnityEngine
 			foreach (Collider c in colliders())
 			{
 				float d;
-				if (inMask(c, layerMask) && c.bounds.IntersectRay(ray, out d) && d <= best)
+				// As the engine's, a ray does not hit a collider that holds its start.
+				if (inMask(c, layerMask) && !c.bounds.Contains(ray.origin) && c.bounds.IntersectRay(ray, out d) && d <= best)
 				{
 					best = d;
 					found = true;

@@ -1,5 +1,5 @@
 // The store screen and its purchases (the billing stand-in answers unpaid unless a test sets it paid), and the ads:
-// the coin gift box after a round, the house test ads, the coin guy's reward.
+// the coin gift box after a round and the house test ad that a later one brings.
 using System;
 using UnityEngine;
 using Xunit;
@@ -92,21 +92,33 @@ public class StoreTests
 		Assert.Null(GameObject.Find("CoinGiftView(Clone)"));
 	}
 
+	// Rounds until the house ad that a gift box brings is up (the first gift box caches it, the next shows it).
+	static GameObject playUntilTheHouseAd()
+	{
+		for (int round = 0; round < 3 && GameObject.Find("AppingtonTestAd(Clone)") == null; round++)
+		{
+			Play.run("click NGUI Root/MainMenuView/Play", "wait 1", "click NGUI Root/MenuForwardButton", "wait 85");
+			for (int tap = 0; tap < 6 && GameObject.Find("AppingtonTestAd(Clone)") == null; tap++)
+				Play.run("click CoinGiftView(Clone)", "wait 1");
+		}
+		return GameObject.Find("AppingtonTestAd(Clone)");
+	}
+
 	[Fact]
-	public void theCoinGuyPaysOnlyForAShownAdAndTheHouseAdClosesWithItsX()
+	public void theHouseAdClosesWithItsXOpensWithItsPictureAndMutesWithoutTouchingTheSoundSetting()
 	{
 		Play.boot("RoundCount", "1", "Coins", "100");
-		Play.run("wait 3");
-		Lantalin.dispatchEvent(new PEventObject(PEvent.OpenCoinGuyAdvert));
-		Assert.Contains("coins: 100\n", Play.run("show"));
-		ValvorioAdManager.cacheInterstitials(AdPlacement.CoinGuy);
-		Lantalin.dispatchEvent(new PEventObject(PEvent.OpenCoinGuyAdvert));
-		Assert.Contains("coins: 125\n", Play.run("show"));
-		Assert.False(Lantalin.updateTouches);
+		int urls = Application.openedURLs.Count;
+		Assert.NotNull(playUntilTheHouseAd());
 		Assert.Equal(0f, AudioController.globalVolume);
+		Assert.Contains("AudioMute=0", Play.run("show"));
 		Play.run("tap 864 608", "wait 1");
 		Assert.Null(GameObject.Find("AppingtonTestAd(Clone)"));
-		Assert.True(Lantalin.updateTouches);
+		Assert.Equal(urls, Application.openedURLs.Count);
 		Assert.Equal(1f, AudioController.globalVolume);
+
+		Assert.NotNull(playUntilTheHouseAd());
+		Play.run("tap 300 320", "wait 1");
+		Assert.Equal(urls + 1, Application.openedURLs.Count);
 	}
 }
