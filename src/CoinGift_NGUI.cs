@@ -124,6 +124,8 @@ public class CoinGift_NGUI : MonoBehaviour {
 		// granting the coins
 		Lantalin.dispatchEvent(new CoinPEventObject(PEvent.CoinsReceived, rewardAmount));
 		
+		T3D.instantiate("CoinRain");
+		
 		Prize_label.text = "$"+rewardAmount.ToString();
 		Prize_label.gameObject.SetActive(true);
 		Action_label.text = "NICE!";

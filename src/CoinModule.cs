@@ -34,7 +34,6 @@ public class CoinModule : AbstractModule
 				addCoins( coins.coinCount );
 				break;
 			case PEvent.BoughtItem:
-			case PEvent.SpentCoins:
 				addCoins( -( (IntPEventObject)thisEvent ).m_int );
 				break;
 			case PEvent.NoCoins:

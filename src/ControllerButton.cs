@@ -60,7 +60,7 @@ public class ControllerButton : BasicEntity
 	}
 
 	/// <summary>
-	/// Only press calls shootPressed and sets m_heldDown; every other event type is ignored.
+	/// Only TouchBegan calls shootPressed and sets m_heldDown; every other event type is ignored.
 	/// </summary>
 	public override void handleTouch( TouchEventType _type, bool _started, int _touchId )
 	{
@@ -71,7 +71,7 @@ public class ControllerButton : BasicEntity
 
 		switch( _type )
 		{
-			case TouchEventType.press:
+			case TouchEventType.TouchBegan:
 				controller.shootPressed();
 				m_heldDown = true;
 				break;

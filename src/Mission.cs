@@ -173,6 +173,12 @@ public class Mission : MonoBehaviour
 		}
 	}
 
+	// A mission that goes stops counting, whatever destroys it (a new set, or the scene's end).
+	void OnDestroy()
+	{
+		clearEventListeners();
+	}
+
 
 	private void onTrackerComplete()
 	{

@@ -110,7 +110,7 @@ public class MissionModule : AbstractModule
 		SaveManager.saveValue( DataKeys.MISSIONSET_SERIALIZED_STATE, data, false );
 	}
 
-	// The missions of a set that is left stop counting (also those a previous run of the scene left behind).
+	// The missions of a set that is left stop counting and go.
 	private static void clearMissions()
 	{
 		if( missions == null )
@@ -119,9 +119,9 @@ public class MissionModule : AbstractModule
 		}
 		foreach( Mission mission in missions )
 		{
-			mission.clearEventListeners();
 			if( mission != null )
 			{
+				mission.clearEventListeners();
 				Destroy( mission.gameObject );
 			}
 		}

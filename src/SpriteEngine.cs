@@ -405,24 +405,6 @@ public class SpriteEngine {
 	}
 
 	/// <summary>
-	/// Turns the sprite further by _rotation.
-	/// </summary>
-	public void rotateSprite(int _id, Vector3 _rotation) {
-		if (!isAlive(_id)) {
-			return;
-		}
-		if (m_2dMode) {
-			m_sprites[_id].angle += _rotation.z;
-			m_sprites[_id].rotation = Quaternion.Euler(0, 0, m_sprites[_id].angle);
-		} else {
-			m_sprites[_id].rotation = m_sprites[_id].rotation * Quaternion.Euler(_rotation);
-			m_sprites[_id].angle = m_sprites[_id].rotation.eulerAngles.z;
-		}
-		m_sprites[_id].updateRotations = true;
-		m_meshDirty = true;
-	}
-
-	/// <summary>
 	/// The rotation that the sprite's children are placed with (and inherit).
 	/// </summary>
 	public void setSpriteChildRotation(int _id, Vector3 _rotation) {
@@ -495,24 +477,6 @@ public class SpriteEngine {
 		}
 		m_meshDirty = true;
 	}
-
-	/// <summary>
-	/// Quads are drawn by ascending order, then by sprite id; with _children every descendant gets it
-	/// too.
-	/// </summary>
-	public void setSpriteOrder(int _id, int _order, bool _children) {
-		if (!isAlive(_id)) {
-			return;
-		}
-		m_sprites[_id].sortValue = _order;
-		if (_children) {
-			for (int i=0; i<m_sprites[_id].childAmount; i++) {
-				setSpriteOrder(m_sprites[_id].children[i], _order, true);
-			}
-		}
-		m_meshDirty = true;
-	}
-
 
 	// TWEENS
 	public void addTweenToSprite(int _id, TweenProperty _property, TweenStyle _style, Vector3 _from, Vector3 _to, float _duration, float _delay) {
@@ -741,7 +705,7 @@ public class SpriteEngine {
 	}
 
 	/// <summary>
-	/// One quad (4 vertices, 2 triangles) for each visible sprite, by order. Without dynamic resize
+	/// One quad (4 vertices, 2 triangles) for each visible sprite, by id. Without dynamic resize
 	/// the mesh always holds max quads, the unused ones collapsed to a point.
 	/// </summary>
 	private void buildMesh() {
@@ -752,7 +716,6 @@ public class SpriteEngine {
 				m_drawList.Add(i);
 			}
 		}
-		m_drawList.Sort(compareDrawOrder);
 
 		int quads = m_useDynamicMeshResize ? m_drawList.Count : m_maxSprites;
 		Vector3[] vertices = new Vector3[quads * 4];
@@ -822,11 +785,6 @@ public class SpriteEngine {
 		m_mesh.colors = colors;
 		m_mesh.triangles = triangles;
 		m_mesh.RecalculateBounds();
-	}
-
-	private int compareDrawOrder(int _a, int _b) {
-		int order = m_sprites[_a].sortValue.CompareTo(m_sprites[_b].sortValue);
-		return order != 0 ? order : _a.CompareTo(_b);
 	}
 
 }

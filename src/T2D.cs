@@ -25,13 +25,10 @@ public static class T2D
 	}
 
 	/// <summary>
-	/// Runs the entity engines (with touches when TouchManager2D.update ran this frame), then the
-	/// font engine's tweens and mesh.
+	/// Runs the font engine's tweens and mesh.
 	/// </summary>
 	public static void update()
 	{
-		FEntityEngine.updateEngines( Lantalin.updateTouches );
-
 		if( m_fontEngine != null )
 		{
 			m_fontEngine.update();
@@ -45,8 +42,8 @@ public static class T2D
 	}
 
 	/// <summary>
-	/// _order is the draw order of the string's sprites (SpriteEngine.setSpriteOrder): higher is
-	/// drawn over lower. T2DString keeps no order yet, so it is not applied.
+	/// _order is the draw order of the string's sprites: higher is drawn over lower. T2DString keeps
+	/// no order, so it is not applied.
 	/// </summary>
 	public static T createString<T>( string _text, Vector3 _position, float _size,
 		FAlign _xAlignment, FAlign _yAlignment, FontColor _fontColor, int _order ) where T : T2DString

@@ -34,10 +34,6 @@ public class ValvorioDialogWait
     }
     public void finish()
     {
-        if (isCancellable && dialogUI != null)
-        {
-            BackStack.cancelCurrentCallback();
-        }
         closeUIAndEventListeners();
         if (finishedEvent != null)
         {

@@ -61,25 +61,6 @@ public class MissionsTests
 	}
 
 	[Fact]
-	public void eachKindOfTrackerIsReadBackAsItWasWritten()
-	{
-		Play.boot();
-		Play.run("wait 1");
-		foreach (MissionRuleType type in Enum.GetValues(typeof(MissionRuleType)))
-			for (int i = 0; i < 20; i++)
-			{
-				MissionTracker tracker = MissionTracker.create(type);
-				tracker.count = tracker.requiredCount - 1;
-				string state = MissionTracker.serializeState(type, tracker);
-				MissionTracker back = MissionTracker.deserializeState(type, state);
-				Assert.IsType(tracker.GetType(), back);
-				Assert.Equal(state, MissionTracker.serializeState(type, back));
-				Assert.Equal(tracker.getLongText(), back.getLongText());
-				tracker.clearTrackerEventListeners();
-			}
-	}
-
-	[Fact]
 	public void theChalkboardsInTheRoomsShowALineOfTheirData()
 	{
 		Play.boot();

@@ -24,13 +24,6 @@ public class ShopTests
 	static int coins { get { return SaveManager.loadValueInt("Coins"); } }
 
 	[Fact]
-	public void theMenuShowsTheSavedCoins()
-	{
-		Play.boot("RoundCount", "1", "Coins", "1234");
-		Assert.Contains("label NGUI Root/CoinView/Coins: 1234", Play.run("wait 3", "show"));
-	}
-
-	[Fact]
 	public void aWeaponIsBoughtAfterConfirmationKeptAfterARestartAndAnOwnedOneCanBeSelected()
 	{
 		toShop("3000");

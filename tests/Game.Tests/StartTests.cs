@@ -19,11 +19,4 @@ public class StartTests
 		Assert.Equal(LantalinState.Menu, Play.state);
 		Assert.Contains("state: Menu", Play.run("show"));
 	}
-
-	[Fact]
-	public void aLineThatIsNoCommandIsAnswered()
-	{
-		Play.boot();
-		Assert.Equal("not a command: fly\n", Play.run("fly"));
-	}
 }

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GearModule : AbstractModule
+{
+	public override void handleEvent (PEventObject thisEvent) {
+	}
+
+
+}
