@@ -123,7 +123,9 @@ public class DailyTests
 		Assert.Contains("DailyChallenge_NGUI/Price: 400 COINS", shown);
 		Match left = Regex.Match(shown, "DailyChallenge_NGUI/TimeLeft: (?:(\\d+) HOURS? )?(?:(\\d+) MINUTES? )?(\\d+) SECONDS?\n");
 		Func<int, int> part = i => left.Groups[i].Success ? int.Parse(left.Groups[i].Value) : 0;
-		Assert.InRange(part(1) * 3600 + part(2) * 60 + part(3), (DateTime.Today.AddDays(1) - DateTime.Now).TotalSeconds - 5, (DateTime.Today.AddDays(1) - DateTime.Now).TotalSeconds);
+		// The label was written at its last tick of game time, a moment of real time before now.
+		double untilMidnight = (DateTime.Today.AddDays(1) - DateTime.Now).TotalSeconds;
+		Assert.InRange(part(1) * 3600 + part(2) * 60 + part(3), untilMidnight - 5, untilMidnight + 5);
 		Play.run("click NGUI Root/MainMenuView/DailyWord");
 		Assert.False(DailyChallenge_NGUI.isShown);
 	}
