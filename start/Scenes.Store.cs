@@ -47,7 +47,8 @@ public static partial class Scenes
 			camera.orthographic = true;
 			camera.orthographicSize = 384;
 			camera.depth = 30;
-			camera.transform.position = new Vector3(0, 0, -100);
+			// Far above the rooms, so that nothing of them stands between this camera and the ad it centres.
+			camera.transform.position = new Vector3(0, 1000, -100);
 			return camera.gameObject;
 		});
 		Engine.registerResource("Prefabs/AppingtonTestAd", storeTestAd);

@@ -120,13 +120,17 @@ namespace UnityEngine
 				mouseHeld = false;
 		}
 
-		// The engine's OnMouseDown: the collider under the pointer, seen by the main camera, gets the message.
+		// The engine's OnMouseDown: the collider under the pointer, seen by the cameras from the highest depth down, gets the message.
 		internal static void sendMouseDown()
 		{
-			Camera cam = Camera.main;
 			RaycastHit hit;
-			if (mouseDown && cam != null && Physics.Raycast(cam.ScreenPointToRay(mousePosition), out hit, float.MaxValue, cam.cullingMask))
-				hit.collider.gameObject.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+			if (mouseDown)
+				foreach (Camera cam in Camera.allCameras.OrderByDescending(c => c.depth))
+					if (Physics.Raycast(cam.ScreenPointToRay(mousePosition), out hit, float.MaxValue, cam.cullingMask))
+					{
+						hit.collider.gameObject.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+						return;
+					}
 		}
 	}
 

@@ -118,7 +118,7 @@ public class StoreTests
 		Assert.Equal(1f, AudioController.globalVolume);
 
 		Assert.NotNull(playUntilTheHouseAd());
-		Play.run("tap 300 320", "wait 1");
+		Play.run("tap 480 320", "wait 1");
 		Assert.Equal(urls + 1, Application.openedURLs.Count);
 	}
 }
