@@ -23,8 +23,10 @@ public class ConstantTime : MonoBehaviour {
 
 	void Update(){
 		// For example, a timeScale of 0.5 gives a modifier of 2, so a scaled delta of 0.008
-		// becomes 0.016.
-		m_scaleModifier = 1f / Time.timeScale;
+		// becomes 0.016. A timeScale of 0 (a pause) keeps the last modifier, so the delta is 0.
+		if (Time.timeScale > 0f) {
+			m_scaleModifier = 1f / Time.timeScale;
+		}
 		m_deltaTime = Time.deltaTime * m_scaleModifier;
 	}
 }

@@ -22,6 +22,7 @@ public class DelayOneFrame : MonoBehaviour {
         if(_callback != null) {
             _callback();
         }
+        Destroy(gameObject);
     }
 
 }

@@ -129,6 +129,9 @@ public class FontEngine {
 			float stringPixelMeasure = 0;
 			for (int u=0; u<_string.Length; u++) {
 				int id = _string[u];
+				if (id >= 256) {
+					id = 0;
+				}
 				stringPixelMeasure += m_characters[id].xAdvance * 1.2f * globalScale;
 			}
 			
@@ -151,6 +154,9 @@ public class FontEngine {
 				
 				foreach (char c in _string) {
 					int id2 = (int)c;
+					if (id2 >= 256) {
+						id2 = 0;
+					}
 					
 					float angleOffset = degreesForPixel * (m_characters[id2].xAdvance * 1.2f * globalScale);
 					

@@ -8,7 +8,7 @@ public class KeepBetweenScenes : MonoBehaviour {
     // Keep our 2dRoot and camera during level loads. We'll try to restore it on initialization.
 
     public void Awake() {
-        DontDestroyOnLoad(this);
+        DontDestroyOnLoad(transform.root.gameObject);
     }
 
 }

@@ -7,7 +7,7 @@ public class T2DString : MonoBehaviour, T2DEntity
 
 	protected float 		size;
 
-	protected Color 		color;
+	protected Color 		color = Color.white;
 
 	protected FAlign 		xAlignment;
 	protected FAlign 		yAlignment;
@@ -64,6 +64,7 @@ public class T2DString : MonoBehaviour, T2DEntity
 		removeEntity();
 		
 		stringID = fontEngine.createString(text, position, size, xAlignment, yAlignment, fontColor);
+		spriteEngine.setSpriteColor(stringID, color, false);
 	}
 
 	public void setPosition(Vector3 _position)
@@ -186,7 +187,8 @@ public class T2DString : MonoBehaviour, T2DEntity
 			}
 			else
 			{
-				fadeOut(0.8f);
+				yield return new WaitForSeconds(0.8f);
+				fadeOut(0f);
 			}
 
 			yield return new WaitForSeconds(tweenOutTime + 0.5f);
@@ -347,7 +349,7 @@ public class T2DString : MonoBehaviour, T2DEntity
 		string _prefix = "", bool _bounce = false, PEvent _pEvent = PEvent.None)
 	{
 		// dont' acknowledge cases where the toNumber is lower than fromNumber
-		if (_toNumber <= _fromNumber)
+		if (_toNumber <= _fromNumber || _iterativeAddition == 0)
 		{
 			Lantalin.dispatchEvent(new PEventObject(_pEvent));
 

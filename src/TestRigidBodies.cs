@@ -12,7 +12,7 @@ public class TestRigidBodies : MonoBehaviour {
 		m_rigidbody = GetComponent<Rigidbody>();
 	}
 
-	void OnBecameHidden(){
+	void OnBecameInvisible(){
 		if(m_rigidbody != null){
 			m_rigidbody.Sleep();
 		}

@@ -168,11 +168,11 @@ public class Tweener
 							m_tweens[id].currentVal = TweenEnd + TweenRange;
 						}
 						float p = tweener_duration * .3f;
-						float a = TweenRange.x;
+						Vector3 a = TweenRange;
 						float s = p / 4;
+						if (tweener_time > 0 && percent < 1)
 						{
-							float newValue = (a * Mathf.Pow( 2, -10 * tweener_time ) * Mathf.Sin( (tweener_time * tweener_duration - s) * (2 * Mathf.PI) / p ) + TweenRange.x + TweenEnd.x);
-							m_tweens[id].currentVal = Vector3.one * newValue;
+							m_tweens[id].currentVal = (a * (Mathf.Pow( 2, -10 * tweener_time ) * Mathf.Sin( (tweener_time * tweener_duration - s) * (2 * Mathf.PI) / p )) + TweenRange + TweenEnd);
 						}
 						break;
 					}
@@ -190,6 +190,9 @@ public class Tweener
 					if (m_tweens[id].repeatTimes == 0)
 					{
 						removeTween(id);
+						// the next living tween moved down into this index
+						--i;
+						--count;
 					}
 					else
 					{

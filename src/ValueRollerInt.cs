@@ -34,7 +34,7 @@ public class ValueRollerInt : MonoBehaviour {
 	IEnumerator rollUpNumberCoroutine( int _fromNumber, int _toNumber, int _additionPerTick, Action<int> _callbackTick, Action<int> _callbackWhenDone ) {
 		
 		// check for infite loop and missed callback
-		if( _toNumber <= _fromNumber ) {
+		if( _toNumber <= _fromNumber || _additionPerTick == 0 ) {
 			if( _callbackWhenDone != null ) {
            		 _callbackWhenDone( _toNumber );
             }

@@ -34,7 +34,7 @@ public class ValueRollerLong : MonoBehaviour {
 	IEnumerator rollUpNumberCoroutine( long _fromNumber, long _toNumber, long _additionPerTick, Action<long> _callbackTick, Action<long> _callbackWhenDone ) {
 		
 		// check for infite loop and missed callback
-		if( _toNumber <= _fromNumber ) {
+		if( _toNumber <= _fromNumber || _additionPerTick == 0 ) {
 			if( _callbackWhenDone != null ) {
            		 _callbackWhenDone( _toNumber );
             }

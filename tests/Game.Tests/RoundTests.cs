@@ -131,6 +131,38 @@ public class RoundTests
 		Assert.Contains("SECOND", texts());
 	}
 
+	static int sprites { get { return T2D.fontEngine.m_spriteEngine.m_sprites.Count(s => s.alive); } }
+
+	[Fact]
+	public void anEffectTextShownAtAPauseGoesAfterTheResume()
+	{
+		startRound();
+		Play.run("wait 35");
+		int shown = sprites;
+		Lantalin.dispatchEvent(new EffectTextPEventObject(PEvent.EffectText, "HELLO", FontColor.Gold));
+		Play.run("wait 0.2", "click NGUI Root/PauseMenu/Pause", "wait 1", "click NGUI Root/PauseMenu/Paused/Resume", "wait 3");
+		Assert.Equal(shown, sprites);
+	}
+
+	[Fact]
+	public void aTweenOfEveryStyleEndsAtItsEndValueAndABounceStaysInItsRange()
+	{
+		foreach (TweenStyle style in System.Enum.GetValues(typeof(TweenStyle)))
+		{
+			Tweener tweener = new Tweener(1);
+			tweener.setTweenerTimestep(0.05f);
+			int id = tweener.addTween(style, Vector3.zero, Vector3.one, 1f, 0f);
+			for (int i = 0; i < 30 && tweener.m_tweensAlive > 0; i++)
+			{
+				tweener.update();
+				if (style == TweenStyle.out_bounce)
+					Assert.InRange(tweener.getTweenValue(id).y, 0f, 1.001f);
+			}
+			Assert.Equal(0, tweener.m_tweensAlive);
+			Assert.True((tweener.getTweenValue(id) - Vector3.one).magnitude < 0.001f, style.ToString());
+		}
+	}
+
 	[Fact]
 	public void aSecondBorderFlashStillPulses()
 	{
