@@ -18,7 +18,7 @@ public class CoinMagnetCoinCast : MonoBehaviour
 
 	void Awake()
 	{
-		radius = DEFAULT_RADIUS + ADDITIVE_RADIUS * SaveManager.loadValueInt("PowMagnet") * ADDITIVE_RADIUS;
+		radius = DEFAULT_RADIUS + ADDITIVE_RADIUS * SaveManager.loadValueInt("PowMagnet");
 		StartCoroutine(castCoinsEnumerator());
 	}
 

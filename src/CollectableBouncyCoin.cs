@@ -21,8 +21,9 @@ public class CollectableBouncyCoin: CollectableItem
 	{
 		Lantalin.dispatchEvent(new CoinPEventObject(PEvent.CoinsReceived, coinValue * coinMultiplier, true));
 		if (coinPickedUp != null) {
-			coinPickedUp(coinValue);
+			coinPickedUp(coinValue * coinMultiplier);
 		}		
+		base.collect(_collector);
 		OnPrepareScene();
 	}
 

@@ -192,7 +192,7 @@ public class EffectTextModule : AbstractModule
 	        else //new frame
 	        {
 	        	currentFrame = Time.frameCount;
-	        	spawnedAtCurrentFrame = 0;
+	        	spawnedAtCurrentFrame = 1;
 	        }
 	     }
 	    

@@ -17,7 +17,7 @@ public class LetterSpawnInstruction : SpawnInstruction
 
 	public GameObject getObject(Vector3 position, Quaternion _rotation)
 	{
-		GameObject spawned = (GameObject)GameObject.Instantiate(letterPrefab, position, Quaternion.identity);
+		GameObject spawned = (GameObject)GameObject.Instantiate(letterPrefab, position, _rotation);
 		
 		Letter lett = spawned.GetComponentInChildren<Letter>();
 		lett.MyLetter = LetterDictionary.get(letter);

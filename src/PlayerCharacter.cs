@@ -108,6 +108,7 @@ public class PlayerCharacter : MonoBehaviour
         if (currentWeapon != null)
         {
             currentWeapon.AttackCompleted -= onAttackCompleted;
+            attackButtonReleaseEvent -= currentWeapon.registerButtonReleased;
             trail = null;
             Destroy(currentWeapon.gameObject);
             currentWeapon = null;

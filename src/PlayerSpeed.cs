@@ -102,6 +102,13 @@ public class PlayerSpeed : MonoBehaviour
 		recalculateTotals();
 	}
 
+	public void OnDestroy()
+	{
+		SloMo.timeFlowChanged -= onTimeScaleChange;
+		PowerupSpeed.BonusSpeedStarted -= onBonusSpeedEnable;
+		PowerupSpeed.BonusSpeedEnded -= onBonusSpeedDisable;
+	}
+
 	public void initializeListeners()
 	{
 		SloMo.timeFlowChanged -= onTimeScaleChange;

@@ -13,6 +13,6 @@ public class PowerupSpawnInstruction : SpawnInstruction
 	{
 		if (prefab == null) return null;
 
-		return (GameObject)GameObject.Instantiate(prefab, _position, Quaternion.identity);
+		return (GameObject)GameObject.Instantiate(prefab, _position, rotation);
 	}
 }

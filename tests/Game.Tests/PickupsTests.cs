@@ -60,7 +60,7 @@ public class PickupsTests
 	{
 		startRound("PowMagnet", "2");
 		GameObject near = drop("Collectables/Coin", new Vector3(0, 0, 7.5f));
-		GameObject far = drop("Collectables/Coin", new Vector3(0, 0, -9.5f));
+		GameObject far = drop("Collectables/Coin", new Vector3(0, 0, -8.5f));
 		Play.run("wait 3");
 		Assert.True(near == null);
 		Assert.False(far == null);
