@@ -26,6 +26,9 @@ public class BackStack : MonoBehaviour {
 		if (_callback == null) {
 			return;
 		}
+		if (callbackStack == null) {
+			callbackStack = new Stack<Action>(3);
+		}
 		callbackStack.Push(_callback);
 	}
 
@@ -37,6 +40,9 @@ public class BackStack : MonoBehaviour {
 	}
 
 	public static void clearAllCallbacks() {
+		if (callbackStack == null) {
+			return;
+		}
 		callbackStack.Clear();
 	}
 

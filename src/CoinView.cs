@@ -141,7 +141,10 @@ public class CoinView : MonoBehaviour
 
     private void hideView()
     {
-        isViewShown = false;
+        if (this == currentLayout)
+        {
+            isViewShown = false;
+        }
         this.gameObject.SetActive(false);
     }
     

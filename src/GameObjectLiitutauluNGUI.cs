@@ -44,6 +44,8 @@ public class GameObjectLiitutauluNGUI : MonoBehaviour
 				return LiituTauluString.getFunnyString();
 			case ContenSelection.tips:
 				return LiituTauluString.getNextTip();
+			case ContenSelection.twitter:
+				return LiituTauluString.getTwitterMessage();
         }
         return string.Empty;
     }

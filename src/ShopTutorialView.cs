@@ -55,17 +55,18 @@ public class ShopTutorialView : MonoBehaviour
 		yield return new WaitForSeconds (_showTextDuration);
 
 		if (alphaTween != null) {
-			Destroy (alphaTween);
+			DestroyImmediate (alphaTween);
 		}
 		alphaTween = TweenAlpha.Begin (label.gameObject, 0.075f, 0);
 
 		if (positionTween != null) {
-			Destroy (positionTween);
+			DestroyImmediate (positionTween);
 		}
 		positionTween = TweenPosition.Begin (label.gameObject, 0.1f, _desiredPosition + (Vector3.up * 80));
 
 		yield return new WaitForSeconds (0.1f);
 
+		label.transform.localPosition = _desiredPosition;
 		hideView ();
 	}
 }

@@ -34,6 +34,10 @@ public class ValvorioDialogWait
     }
     public void finish()
     {
+        if (isCancellable && dialogUI != null)
+        {
+            BackStack.cancelCurrentCallback();
+        }
         closeUIAndEventListeners();
         if (finishedEvent != null)
         {
