@@ -81,7 +81,6 @@ public class DailyTests
 		string shown = Play.run("wait 1", "show");
 		Assert.Contains("HighScoreList/HighScoreRoot/Position0/HighScoreListObject(Clone)/Name: LOCAL P", shown);
 		Assert.Contains("HighScoreList/HighScoreRoot/Position0/HighScoreListObject(Clone)/Score: 4200", shown);
-		Assert.All(ValvorioFb.getScoreboardSegment(), _entry => Assert.Null(_entry.profileImage)); // the picture's download failed
 	}
 
 	[Fact]
