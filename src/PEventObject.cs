@@ -113,13 +113,10 @@ public class IntPEventObject : PEventObject{
 	}
 }
 
-/// <summary>
-/// m_int holds the long that was passed in, despite its name.
-/// </summary>
 public class LongPEventObject : PEventObject{
-	public long m_int;
+	public long m_long;
 	public LongPEventObject(PEvent _event, long _long) : base(_event){
-		m_int = _long;
+		m_long = _long;
 	}
 }
 
