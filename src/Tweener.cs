@@ -51,8 +51,8 @@ public class Tweener
 					tweener_time = tweener_duration;
 				}
 				
-				Vector3 TweenEnd = m_tweens[id].startVal;
-				Vector3 TweenRange = (m_tweens[id].endVal - TweenEnd);
+				Vector3 TweenStart = m_tweens[id].startVal;
+				Vector3 TweenRange = (m_tweens[id].endVal - TweenStart);
 				
 				// calculate value
 				TweenStyle ts = m_tweens[id].tweenStyle;
@@ -60,7 +60,7 @@ public class Tweener
 				{
 					case TweenStyle.linear:
 					{
-						m_tweens[id].currentVal = (TweenRange*percent) + TweenEnd;
+						m_tweens[id].currentVal = (TweenRange*percent) + TweenStart;
 						break;
 					}
 					case TweenStyle.in_out_quad:
@@ -68,25 +68,25 @@ public class Tweener
 						tweener_time = tweener_time/(tweener_duration/2);
 						if (tweener_time < 1)
 						{
-							m_tweens[id].currentVal = ((TweenRange / 2) * tweener_time * tweener_time) + TweenEnd;
+							m_tweens[id].currentVal = ((TweenRange / 2) * tweener_time * tweener_time) + TweenStart;
 						}
 						else
 						{
 							tweener_time = tweener_time - 1;
-							m_tweens[id].currentVal = ((-TweenRange / 2) * ((tweener_time) * (tweener_time - 2) - 1)) + TweenEnd;
+							m_tweens[id].currentVal = ((-TweenRange / 2) * ((tweener_time) * (tweener_time - 2) - 1)) + TweenStart;
 						}
 						break;
 					}
 					case TweenStyle.in_quad:
 					{
 						tweener_time = tweener_time/tweener_duration;
-						m_tweens[id].currentVal = (TweenRange * (tweener_time) * tweener_time) + TweenEnd;
+						m_tweens[id].currentVal = (TweenRange * (tweener_time) * tweener_time) + TweenStart;
 						break;
 					}
 					case TweenStyle.out_quad:
 					{
 						tweener_time = tweener_time/tweener_duration;
-						m_tweens[id].currentVal = (-TweenRange * tweener_time * (tweener_time - 2)) + TweenEnd;
+						m_tweens[id].currentVal = (-TweenRange * tweener_time * (tweener_time - 2)) + TweenStart;
 						break;
 					}
 					case TweenStyle.in_out_cubic:
@@ -94,12 +94,12 @@ public class Tweener
 						tweener_time = tweener_time/(tweener_duration/2);
 						if (tweener_time < 1)
 						{
-							m_tweens[id].currentVal = ((TweenRange/2) * tweener_time * tweener_time * tweener_time) + TweenEnd;
+							m_tweens[id].currentVal = ((TweenRange/2) * tweener_time * tweener_time * tweener_time) + TweenStart;
 						}
 						else
 						{
 							tweener_time = tweener_time - 2;
-							m_tweens[id].currentVal = ((TweenRange/2) * ((tweener_time) * tweener_time * tweener_time + 2)) + TweenEnd;
+							m_tweens[id].currentVal = ((TweenRange/2) * ((tweener_time) * tweener_time * tweener_time + 2)) + TweenStart;
 						}
 						break;
 					}
@@ -110,19 +110,19 @@ public class Tweener
 						
 						if (percent < (1 / 2.75f))
 						{
-							m_tweens[id].currentVal = (TweenRange * (7.5625f*(tweener_time) * tweener_time)) + TweenEnd;
+							m_tweens[id].currentVal = (TweenRange * (7.5625f*(tweener_time) * tweener_time)) + TweenStart;
 						}
 						else if (percent < (2 / 2.75f))
 						{
-							m_tweens[id].currentVal = (TweenRange * (7.5625f * (tweener_time - (1.5f / 2.75f)) * (tweener_time = tweener_time - (1.5f / 2.75f)) + .75f)) + TweenEnd;
+							m_tweens[id].currentVal = (TweenRange * (7.5625f * (tweener_time - (1.5f / 2.75f)) * (tweener_time = tweener_time - (1.5f / 2.75f)) + .75f)) + TweenStart;
 						}
 						else if (percent < (2.5f / 2.75f))
 						{
-							m_tweens[id].currentVal = (TweenRange * (7.5625f * (tweener_time - (2.25f / 2.75f)) * (tweener_time = tweener_time - (2.25f / 2.75f)) + .9375f)) + TweenEnd;
+							m_tweens[id].currentVal = (TweenRange * (7.5625f * (tweener_time - (2.25f / 2.75f)) * (tweener_time = tweener_time - (2.25f / 2.75f)) + .9375f)) + TweenStart;
 						}
 						else
 						{
-							m_tweens[id].currentVal = (TweenRange * (7.5625f * (tweener_time - (2.625f / 2.75f)) * (tweener_time = tweener_time - (2.625f / 2.75f)) + .984375f)) + TweenEnd;
+							m_tweens[id].currentVal = (TweenRange * (7.5625f * (tweener_time - (2.625f / 2.75f)) * (tweener_time = tweener_time - (2.625f / 2.75f)) + .984375f)) + TweenStart;
 						}
 						break;
 					}
@@ -131,14 +131,14 @@ public class Tweener
 						float s = 1.70158f;
 						percent = tweener_time / tweener_duration;
 						tweener_time = percent;
-						m_tweens[id].currentVal = (TweenRange * (tweener_time) * tweener_time * ((s + 1) * tweener_time - s)) + TweenEnd;
+						m_tweens[id].currentVal = (TweenRange * (tweener_time) * tweener_time * ((s + 1) * tweener_time - s)) + TweenStart;
 						break;
 					}
 					case TweenStyle.ease_out_back:
 					{
 						float s = 1.70158f;
 						tweener_time = (tweener_time/tweener_duration) - 1F;
-						m_tweens[id].currentVal = (TweenRange * ((tweener_time) * tweener_time * ((s + 1) * tweener_time + s) + 1)) + TweenEnd;
+						m_tweens[id].currentVal = (TweenRange * ((tweener_time) * tweener_time * ((s + 1) * tweener_time + s) + 1)) + TweenStart;
 						break;
 					}
 					case TweenStyle.ease_in_out_back:
@@ -147,11 +147,11 @@ public class Tweener
 						tweener_time = tweener_time/(tweener_duration / 2);
 						if (tweener_time < 1)
 						{
-							m_tweens[id].currentVal = (TweenRange / 2 * (tweener_time * tweener_time * (((s *= (1.525f)) + 1) * tweener_time - s))) + TweenEnd;
+							m_tweens[id].currentVal = (TweenRange / 2 * (tweener_time * tweener_time * (((s *= (1.525f)) + 1) * tweener_time - s))) + TweenStart;
 						}
 						else
 						{
-							m_tweens[id].currentVal = (TweenRange / 2 * ((tweener_time = tweener_time - 2) * tweener_time * (((s *= (1.525f)) + 1) * tweener_time + s) + 2)) + TweenEnd;
+							m_tweens[id].currentVal = (TweenRange / 2 * ((tweener_time = tweener_time - 2) * tweener_time * (((s *= (1.525f)) + 1) * tweener_time + s) + 2)) + TweenStart;
 						}
 						break;
 					}
@@ -159,20 +159,20 @@ public class Tweener
 					{
 						if (tweener_time == 0)
 						{
-							m_tweens[id].currentVal = TweenEnd;
+							m_tweens[id].currentVal = TweenStart;
 						}
 						percent = tweener_time / tweener_duration;
 						tweener_time = percent;
 						if ( percent == 1 )	
 						{
-							m_tweens[id].currentVal = TweenEnd + TweenRange;
+							m_tweens[id].currentVal = TweenStart + TweenRange;
 						}
 						float p = tweener_duration * .3f;
 						Vector3 a = TweenRange;
 						float s = p / 4;
 						if (tweener_time > 0 && percent < 1)
 						{
-							m_tweens[id].currentVal = (a * (Mathf.Pow( 2, -10 * tweener_time ) * Mathf.Sin( (tweener_time * tweener_duration - s) * (2 * Mathf.PI) / p )) + TweenRange + TweenEnd);
+							m_tweens[id].currentVal = (a * (Mathf.Pow( 2, -10 * tweener_time ) * Mathf.Sin( (tweener_time * tweener_duration - s) * (2 * Mathf.PI) / p )) + TweenRange + TweenStart);
 						}
 						break;
 					}
