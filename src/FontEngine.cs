@@ -153,16 +153,16 @@ public class FontEngine {
 				float currAngle = startAngle + currMirrorAngle;
 				
 				foreach (char c in _string) {
-					int id2 = (int)c;
-					if (id2 >= 256) {
-						id2 = 0;
+					int id = (int)c;
+					if (id >= 256) {
+						id = 0;
 					}
 					
-					float angleOffset = degreesForPixel * (m_characters[id2].xAdvance * 1.2f * globalScale);
+					float angleOffset = degreesForPixel * (m_characters[id].xAdvance * 1.2f * globalScale);
 					
-					float horizontalDisplacement = degreesForPixel * ( (m_characters[id2].offsetX + m_characters[id2].width * 0.5f) * globalScale );
+					float horizontalDisplacement = degreesForPixel * ( (m_characters[id].offsetX + m_characters[id].width * 0.5f) * globalScale );
 					
-					float verticalDisplacement 	 = (m_lineHeight - m_characters[id2].offsetY - (m_characters[id2].height * 0.5f)) * globalScale;
+					float verticalDisplacement 	 = (m_lineHeight - m_characters[id].offsetY - (m_characters[id].height * 0.5f)) * globalScale;
 					verticalDisplacement -= m_lineHeight * 0.5f;
 					
 					if (flipped) {
@@ -178,9 +178,9 @@ public class FontEngine {
 					charPos.x += xa;
 					charPos.y += ya;
 					
-					if (m_characters[id2].width > 0) {
+					if (m_characters[id].width > 0) {
 						
-						T2DSpriteFrame frame = new T2DSpriteFrame(m_characters[id2].x, m_characters[id2].y, m_characters[id2].width, m_characters[id2].height, flipped, flipped);
+						T2DSpriteFrame frame = new T2DSpriteFrame(m_characters[id].x, m_characters[id].y, m_characters[id].width, m_characters[id].height, flipped, flipped);
 						int charSprite = m_spriteEngine.addSprite(charPos.x, charPos.y, charPos.z, frame);
 						if (charSprite >= 0) {
 							m_spriteEngine.addChildToSprite(anchorId, charSprite, true, true, true, true);
