@@ -144,7 +144,7 @@ public class ControllerButton : BasicEntity
 			return;
 		}
 
-		T2DSpriteFrame frame = T2DSpriteFrames.getFrame( 54 );
+		T2DSpriteFrame frame = T2DSpriteFrames.getFrame( T2DSpriteFrames.AttackButton );
 		// A quarter of the screen width in scaled units; for example, a width of 960 with factor
 		// 0.5 gives 120, and the sprite sits that far left of drawPosition.
 		Vector3 controlOffset = (new Vector3 (Screen.width * Lantalin.screenInverseScaleFactor / 4.0f, 0, 0));
