@@ -16,9 +16,6 @@ public static class Fallof {
 	
 	public static float getFallofMultiplier(FallofType _t)
 	{	
-		int i = (int) _t;
-		
-		float f = i;
-		return f/100;
+		return (int) _t / 100f;
 	}
 }
