@@ -105,7 +105,7 @@ public class CollectCoinsMission : MissionTracker
 		string[] parts= _serializedData.Split( new char[]{ '!' } );
 
 		// cast
-		CollectCoinsMission mission= (CollectCoinsMission)(object)tempMission;
+		CollectCoinsMission mission= (CollectCoinsMission)tempMission;
 
 		mission.clearAfterOnePlay= (int.Parse( parts[2] ) > 0)? true: false;
 

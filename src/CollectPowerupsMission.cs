@@ -167,7 +167,7 @@ public class CollectPowerupsMission : MissionTracker
 
 
 		// cast
-		CollectPowerupsMission mission= (CollectPowerupsMission)(object)tempMission;
+		CollectPowerupsMission mission= (CollectPowerupsMission)tempMission;
 		
 		// target-specific data
 		mission.isTargetSpecific= (isTargetSpecificInt > 0)? true: false;

@@ -100,7 +100,7 @@ public class PlayWithWeaponMission : MissionTracker
 		int targetTypeInt= int.Parse( parts[2] );
 
 		// cast
-		PlayWithWeaponMission mission= (PlayWithWeaponMission)(object)tempMission;
+		PlayWithWeaponMission mission= (PlayWithWeaponMission)tempMission;
 
 		mission.targetType = (WeaponType)targetTypeInt;
 

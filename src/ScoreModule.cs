@@ -18,7 +18,7 @@ public class ScoreModule : AbstractModule {
 	private bool lastGameFinishedProperly;
 	
 	public void Start(){
-		SCORE_POSITION_INGAME = new Vector3( - (float) Screen.width * 0.5f * Lantalin.screenInverseScaleFactor + 129, Camera.main.orthographicSize - 10,0f);
+		SCORE_POSITION_INGAME = new Vector3( - Screen.width * 0.5f * Lantalin.screenInverseScaleFactor + 129, Camera.main.orthographicSize - 10,0f);
 	}
 	
 	public override void handleEvent (PEventObject thisEvent){

@@ -62,7 +62,7 @@ public class ScoreMultiplierModule : AbstractModule{
 		float newMultiplier = _multiplier;
 		
 		if( strArr.Length > 1 ){
-			string multiplierDecimals = strArr[1] as string;
+			string multiplierDecimals = strArr[1];
 			newMultiplier = float.Parse( strArr[0] ) + float.Parse( multiplierDecimals.Substring( 0, 1 ) ) * 0.1f;	
 		}
 				

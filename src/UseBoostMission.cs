@@ -160,7 +160,7 @@ public class UseBoostMission : MissionTracker
 
 
 		// cast
-		UseBoostMission mission= (UseBoostMission)(object)tempMission;
+		UseBoostMission mission= (UseBoostMission)tempMission;
 
 		// target-specific data
 		mission.isTargetSpecific= (isTargetSpecificInt > 0)? true: false;
