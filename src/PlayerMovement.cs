@@ -235,8 +235,7 @@ public class PlayerMovement : MonoBehaviour
 
     public void setRotationImmediately(Vector3 _rotation)
     {
-        Vector3 a = _rotation;
-        Quaternion newRotation = Quaternion.Euler(a) *  Quaternion.AngleAxis(cameraRotation, Vector3.up);
+        Quaternion newRotation = Quaternion.Euler(_rotation) *  Quaternion.AngleAxis(cameraRotation, Vector3.up);
         
         m_transform.rotation = newRotation;
         targetRotation = newRotation;
@@ -244,9 +243,7 @@ public class PlayerMovement : MonoBehaviour
 
     public void setRotation(Vector3 _rotation)
     {
-        Vector3 a = _rotation;
-
-        targetRotation = Quaternion.Euler(a) * Quaternion.AngleAxis(cameraRotation, Vector3.up);
+        targetRotation = Quaternion.Euler(_rotation) * Quaternion.AngleAxis(cameraRotation, Vector3.up);
     }
 
     public void lookAt(Vector3 _targetPosition)
