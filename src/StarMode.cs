@@ -7,7 +7,7 @@ public class StarMode : MonoBehaviour
 
 	static bool isEnabled;
 	static StarMode instance = null;
-	Timer bonusSpeedTimer;
+	Timer bonusSizeTimer;
 
 	// ============================================================================================
 	// EVENTS         
@@ -32,15 +32,15 @@ public class StarMode : MonoBehaviour
 		isEnabled = true;
 		Lantalin.dispatchEvent(new EffectTextPEventObject(PEvent.EffectText, "STAR MODE", FontColor.Gold, 1, FAlign.CENTER, FAlign.CENTER,EffectTextStyle.Default,3) );
 
-		if(bonusSpeedTimer == null){
+		if(bonusSizeTimer == null){
 			if(BonusSizeStarted != null)
 				BonusSizeStarted();
 			Lantalin.dispatchEvent(new PEventObject(PEvent.DoubleSizeStarted));
-			bonusSpeedTimer = Timer.create();
+			bonusSizeTimer = Timer.create();
 		}else{
-			bonusSpeedTimer.resetClear();
+			bonusSizeTimer.resetClear();
 		}
-		bonusSpeedTimer.setTimer(duration, endBonusSize);
+		bonusSizeTimer.setTimer(duration, endBonusSize);
 	}
 
 	public static void StartPowerUp(){
@@ -49,12 +49,12 @@ public class StarMode : MonoBehaviour
 
 	void onTimeStop(){
 		if(isEnabled)
-			bonusSpeedTimer.pause();
+			bonusSizeTimer.pause();
 	}
 
 	void onTimeResume(){
 		if(isEnabled)
-			bonusSpeedTimer.resume();
+			bonusSizeTimer.resume();
 	}
 
 	void onGameEnded(){
@@ -68,8 +68,8 @@ public class StarMode : MonoBehaviour
 		if(BonusSizeEnded != null)
 			BonusSizeEnded();
 
-		if(bonusSpeedTimer != null)
-			bonusSpeedTimer.destroy();
+		if(bonusSizeTimer != null)
+			bonusSizeTimer.destroy();
 
 		Lantalin.dispatchEvent(new PEventObject(PEvent.DoubleSizeEnded));
 	}
