@@ -63,8 +63,8 @@ public class PlayerMovement : MonoBehaviour
     {
         // on this axis, 315 for isometric camera, 45 for top-down camera
         // get player rotation from player camera point to match with player orientation
-        GameObject player = GameObject.Find("-CameraPointPlayer");
-        cameraRotation = player.transform.rotation.eulerAngles.y;
+        GameObject cameraPoint = GameObject.Find("-CameraPointPlayer");
+        cameraRotation = cameraPoint.transform.rotation.eulerAngles.y;
 
         m_transform = transform;
 
