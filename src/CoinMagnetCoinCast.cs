@@ -36,13 +36,13 @@ public class CoinMagnetCoinCast : MonoBehaviour
 	{
 		Collider[] hitColliders = Physics.OverlapSphere(transform.position, radius, castMask);
 		//iterate backwards while yanking the nearbycoins out of the game space
-		Rigidbody tmp;
+		Rigidbody coinBody;
 		for (int i = hitColliders.Length - 1; i > -1; i--) {
-			tmp = hitColliders[i].attachedRigidbody;
-			if (tmp != null && tmp.gameObject.activeSelf) {
-				tmp.gameObject.layer = 18;
+			coinBody = hitColliders[i].attachedRigidbody;
+			if (coinBody != null && coinBody.gameObject.activeSelf) {
+				coinBody.gameObject.layer = 18;
 				if (coinPickedUp != null) {
-					coinPickedUp(tmp);
+					coinPickedUp(coinBody);
 				}
 			}
 		}
