@@ -9,8 +9,8 @@ public class PropSpawner : MonoBehaviour {
     //Calling in AWAKE, since everything word get called to early
     public void Awake ()
     {
-        GameObject tmpGameObject=(GameObject)GameObject.Instantiate(  prefab, this.transform.position, this.transform.rotation ); //create variant
-        tmpGameObject.transform.parent=this.transform;        
+        GameObject variant=(GameObject)GameObject.Instantiate(  prefab, this.transform.position, this.transform.rotation ); //create variant
+        variant.transform.parent=this.transform;        
         GameObject.Destroy(this); // destroy this spawner component
     }
 }
