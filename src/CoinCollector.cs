@@ -4,9 +4,9 @@ public class CoinCollector : MonoBehaviour
 {
 	void OnTriggerEnter(Collider c)
 	{
-		CollectableItem co = c.GetComponent<CollectableItem>();
-		if (co != null) {
-			co.collect(gameObject);
+		CollectableItem item = c.GetComponent<CollectableItem>();
+		if (item != null) {
+			item.collect(gameObject);
 		}
 	}
 }
