@@ -24,8 +24,8 @@ public class Player
 		
 		Room room = Room.getLatestRoom();
 		
-		PlayerSpawnPoint psp = room.gameObject.GetComponentInChildren<PlayerSpawnPoint>();
-		if (psp != null)		playerSpawnTransform = psp.transform;
+		PlayerSpawnPoint spawnPoint = room.gameObject.GetComponentInChildren<PlayerSpawnPoint>();
+		if (spawnPoint != null)		playerSpawnTransform = spawnPoint.transform;
 		
 		//set spawn position based on room
 		if (playerSpawnTransform == null)
