@@ -34,7 +34,7 @@ public class PowerupFreeze : MonoBehaviour
 		float duration = BASE_DURATION+(SaveManager.loadValueInt(DataKeys.UPGRADE_FREEZE)*EXTRA_DURATION_PER_LEVEL);
 		isEnabled = true;
 
-		Lantalin.dispatchEvent( new EffectTextPEventObject(PEvent.EffectText, "TIME FREEZE", FontColor.Gold, 1, FAlign.CENTER, FAlign.CENTER, EffectTextStyle.Default, 3));
+		Lantalin.dispatchEvent( new EffectTextPEventObject(PEvent.EffectText, "TIME FREEZE", FontColor.Gold, 1, FAlign.CENTER, FAlign.CENTER, EffectTextStyle.Default, Constants.EFFECT_PRIORITY_POWERUP));
 
 		if( freezeTimer == null){
 			if (FreezeTimeStarted != null)  FreezeTimeStarted();

@@ -42,7 +42,7 @@ public class PowerupSpeed : MonoBehaviour {
 		isEnabled = true;
 
 		//EffectText
-		Lantalin.dispatchEvent( new EffectTextPEventObject(PEvent.EffectText, "DOUBLE SPEED", FontColor.Gold, 1, FAlign.CENTER, FAlign.CENTER, EffectTextStyle.Default, 3));
+		Lantalin.dispatchEvent( new EffectTextPEventObject(PEvent.EffectText, "DOUBLE SPEED", FontColor.Gold, 1, FAlign.CENTER, FAlign.CENTER, EffectTextStyle.Default, Constants.EFFECT_PRIORITY_POWERUP));
 		
 		// The start events fire only when the field is null, so a repeat does not announce the
 		// start twice.

@@ -30,7 +30,7 @@ public class StarMode : MonoBehaviour
 		float duration = BASE_DURATION;
 		T3D.instantiate("StarRain");
 		isEnabled = true;
-		Lantalin.dispatchEvent(new EffectTextPEventObject(PEvent.EffectText, "STAR MODE", FontColor.Gold, 1, FAlign.CENTER, FAlign.CENTER,EffectTextStyle.Default,3) );
+		Lantalin.dispatchEvent(new EffectTextPEventObject(PEvent.EffectText, "STAR MODE", FontColor.Gold, 1, FAlign.CENTER, FAlign.CENTER,EffectTextStyle.Default,Constants.EFFECT_PRIORITY_POWERUP) );
 
 		if(bonusSizeTimer == null){
 			if(BonusSizeStarted != null)
