@@ -27,7 +27,7 @@ public class OutfitPlayerCard_NGUI : MonoBehaviour
     {
         outfitCardManuallySelectedEvent -= new Action<OutfitPlayerCard_NGUI>(cardSelectedHandler);
         outfitCardManuallySelectedEvent += new Action<OutfitPlayerCard_NGUI>(cardSelectedHandler);
-        if(outfit == PlayerOutfit_DALRETIA.getCurrentOutfit())
+        if(outfit == PlayerOutfit.getCurrentOutfit())
         {
             setAsCurrentSelected();
         }
@@ -77,18 +77,18 @@ public class OutfitPlayerCard_NGUI : MonoBehaviour
         EffectLibrary.getObject("BuyEffect2", transform.position, true);
         Lantalin.dispatchEvent(new MessagePEventObject(PEvent.EffectAudio, "ItemUnlock"));
         Lantalin.dispatchEvent(new IntPEventObject(PEvent.BoughtItem, outfitCost));
-        PlayerOutfit_DALRETIA.unlockOutfit(outfit);
+        PlayerOutfit.unlockOutfit(outfit);
     }
     public void setAsCurrentSelected()
     {
         CardBG.color = Color_BG_On;
         costLabel.gameObject.SetActive(false);
-        PlayerOutfit_DALRETIA.setOutfit(outfit);
+        PlayerOutfit.setOutfit(outfit);
     }
 
     bool isUnlocked()
     {
-        return PlayerOutfit_DALRETIA.isOutfitUnlocked(outfit);
+        return PlayerOutfit.isOutfitUnlocked(outfit);
     }
 
     public void onPressed()

@@ -66,11 +66,11 @@ public class ShopTests
 		toShop("1000");
 		Play.run("click NGUI Root/GearShopTabs/Accessories", "click " + outfits + "Nerd", "click " + dialog + "Positive");
 		Assert.Equal(500, coins);
-		Assert.True(PlayerOutfit_DALRETIA.isOutfitUnlocked(CharacterOutfit.Nerd));
-		Assert.False(PlayerOutfit_DALRETIA.isOutfitUnlocked(CharacterOutfit.Jock));
-		Assert.Equal(CharacterOutfit.Nerd, PlayerOutfit_DALRETIA.getCurrentOutfit());
+		Assert.True(PlayerOutfit.isOutfitUnlocked(CharacterOutfit.Nerd));
+		Assert.False(PlayerOutfit.isOutfitUnlocked(CharacterOutfit.Jock));
+		Assert.Equal(CharacterOutfit.Nerd, PlayerOutfit.getCurrentOutfit());
 		Play.run("click " + outfits + "DEFAULT");
-		Assert.Equal(CharacterOutfit.DEFAULT, PlayerOutfit_DALRETIA.getCurrentOutfit());
+		Assert.Equal(CharacterOutfit.DEFAULT, PlayerOutfit.getCurrentOutfit());
 		Assert.Null(label(dialog + "Title"));
 		Assert.Equal(500, coins);
 	}
@@ -86,7 +86,7 @@ public class ShopTests
 		Assert.Null(label(dialog + "Title"));
 		Assert.Equal(200, coins);
 		Assert.Equal(WeaponType.NerfBat, WeaponData.currentWeapon);
-		Assert.False(PlayerOutfit_DALRETIA.isOutfitUnlocked(CharacterOutfit.Nerd));
+		Assert.False(PlayerOutfit.isOutfitUnlocked(CharacterOutfit.Nerd));
 		Play.run("wait 2");
 		Assert.Equal("ACCESSORIES", label("NGUI Root/GearShopTabs/Title"));
 	}

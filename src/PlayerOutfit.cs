@@ -2,7 +2,7 @@
  * The player's outfits: the unlocked ones as bits of DataKeys.OUTFITS_UNLOCKED (the default
  * outfit is always unlocked) and the one worn in DataKeys.OUTFIT_SELECTED.
  */
-public static class PlayerOutfit_DALRETIA
+public static class PlayerOutfit
 {
 	public static CharacterOutfit getCurrentOutfit()
 	{
