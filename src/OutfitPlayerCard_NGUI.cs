@@ -25,8 +25,8 @@ public class OutfitPlayerCard_NGUI : MonoBehaviour
     public static event Action<OutfitPlayerCard_NGUI> outfitCardManuallySelectedEvent;
     void Awake()
     {
-        outfitCardManuallySelectedEvent -= new Action<OutfitPlayerCard_NGUI>(cardSelectedHandler);
-        outfitCardManuallySelectedEvent += new Action<OutfitPlayerCard_NGUI>(cardSelectedHandler);
+        outfitCardManuallySelectedEvent -= cardSelectedHandler;
+        outfitCardManuallySelectedEvent += cardSelectedHandler;
         if(outfit == PlayerOutfit.getCurrentOutfit())
         {
             setAsCurrentSelected();
@@ -38,7 +38,7 @@ public class OutfitPlayerCard_NGUI : MonoBehaviour
     }
     void OnDestroy()
     {
-        outfitCardManuallySelectedEvent -= new Action<OutfitPlayerCard_NGUI>(cardSelectedHandler);
+        outfitCardManuallySelectedEvent -= cardSelectedHandler;
     }
     // Use this for initialization
     void Start ()
