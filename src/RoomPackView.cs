@@ -24,9 +24,9 @@ public class RoomPackView : MonoBehaviour
 		gameObject.SetActive( false );
 	}
 
-	public void setColors( Color _a, Color _b )
+	public void setColors( Color _labelOn, Color _labelOff )
 	{
-		labelColorOn = _a;
-		labelColorOff = _b;
+		labelColorOn = _labelOn;
+		labelColorOff = _labelOff;
 	}
 }
