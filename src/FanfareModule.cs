@@ -46,8 +46,8 @@ public class FanfareModule : AbstractModule
                 dispatchDelayedEvent(0.5f, new IntPEventObject(PEvent.Fanfare, fanfareParameter));
                 break;
 			case PEvent.Fanfare:
-				IntPEventObject eto = (IntPEventObject)thisEvent;
-				switch( eto.m_int )
+				IntPEventObject fanfareEvent = (IntPEventObject)thisEvent;
+				switch( fanfareEvent.m_int )
 				{
 					case 3:
                         postiteffectobject = T3D.instantiate("CoinRain");
@@ -58,9 +58,9 @@ public class FanfareModule : AbstractModule
 				}
                 break;
 			case PEvent.FanfareParameter:
-				IntPEventObject cto = (IntPEventObject)thisEvent;
-                if (cto.m_int > fanfareParameter)//only set if greater
-					fanfareParameter = cto.m_int;
+				IntPEventObject parameterEvent = (IntPEventObject)thisEvent;
+                if (parameterEvent.m_int > fanfareParameter)//only set if greater
+					fanfareParameter = parameterEvent.m_int;
 				break;
 			case PEvent.ExitMenu:
                 if (postiteffectobject != null)
