@@ -6,7 +6,7 @@ public class FanfareModule : AbstractModule
 	#region Global Variables
 	private int fanfareParameter;
     private bool prepareFanfare;
-    private GameObject postiteffectobject;
+    private GameObject fanfareEffectObject;
 	#endregion
 	
 	#region Handle Event Functions
@@ -50,10 +50,10 @@ public class FanfareModule : AbstractModule
 				switch( fanfareEvent.m_int )
 				{
 					case 3:
-                        postiteffectobject = T3D.instantiate("CoinRain");
+                        fanfareEffectObject = T3D.instantiate("CoinRain");
 						break;
 					case 5:
-                       postiteffectobject = T3D.instantiate("PostIt");
+                       fanfareEffectObject = T3D.instantiate("PostIt");
 						break;
 				}
                 break;
@@ -63,8 +63,8 @@ public class FanfareModule : AbstractModule
 					fanfareParameter = parameterEvent.m_int;
 				break;
 			case PEvent.ExitMenu:
-                if (postiteffectobject != null)
-                    Destroy(postiteffectobject);
+                if (fanfareEffectObject != null)
+                    Destroy(fanfareEffectObject);
                 StopAllCoroutines();
 				fanfareParameter = 0;
 				break;
