@@ -49,10 +49,10 @@ public class FanfareModule : AbstractModule
 				IntPEventObject fanfareEvent = (IntPEventObject)thisEvent;
 				switch( fanfareEvent.m_int )
 				{
-					case 3:
+					case (int)FanfareParameter.Coins:
                         fanfareEffectObject = T3D.instantiate("CoinRain");
 						break;
-					case 5:
+					case (int)FanfareParameter.HighScore:
                        fanfareEffectObject = T3D.instantiate("PostIt");
 						break;
 				}

@@ -43,32 +43,32 @@ public class ResultFeedbackModule : AbstractModule
 
 		switch(fanfareParameter)
 		{
-		case 0:
+		case (int)FanfareParameter.None:
 		{
 			feedback = basicFeedback[Random.Range(0, basicFeedback.Length)];
 			break;
 		}
-		case 1:
+		case (int)FanfareParameter.Bad:
 		{
 			feedback = badFeedback[Random.Range(0, badFeedback.Length)];
 			break;
 		}
-		case 2:
+		case (int)FanfareParameter.Close:
 		{
 			feedback = closeFeedback[Random.Range(0, closeFeedback.Length)];
 			break;
 		}
-		case 3:
+		case (int)FanfareParameter.Coins:
 		{
 			feedback = coinFeedback[Random.Range(0, coinFeedback.Length)];
 			break;
 		}
-		case 4:
+		case (int)FanfareParameter.LevelUp:
 		{
 			feedback = "level up";
 			break;
 		}
-		case 5:
+		case (int)FanfareParameter.HighScore:
 		{
 			feedback = highscoreFeedback[Random.Range(0, highscoreFeedback.Length)];
 			break;
