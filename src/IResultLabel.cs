@@ -6,7 +6,7 @@ using System;
 
 public interface IResultLabel
 {
-    event global::System.Action hasCompletedShowingEvent;
+    event Action hasCompletedShowingEvent;
     void showSlamIn(ResultLabelDisplayOption _option = ResultLabelDisplayOption.Animate);
     void showFadeIn(ResultLabelDisplayOption _option = ResultLabelDisplayOption.Animate);
     void hide(ResultLabelDisplayOption _option = ResultLabelDisplayOption.Animate);

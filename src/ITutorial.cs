@@ -6,5 +6,5 @@ using System;
 
 public interface ITutorial
 {
-    event global::System.Action taskCompletedEvent;
+    event Action taskCompletedEvent;
 }
