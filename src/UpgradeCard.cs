@@ -31,8 +31,7 @@ public class UpgradeCard : MonoBehaviour
 
 	private void Awake ()
 	{
-		PowerUpUpgradeBounce[] _powerUpBounceEffects = gameObject.GetComponentsInChildren<PowerUpUpgradeBounce> (true);
-		bounceEffect = _powerUpBounceEffects [0];
+		bounceEffect = gameObject.GetComponentsInChildren<PowerUpUpgradeBounce> (true) [0];
 	}
 
 	public void initialize ()
@@ -86,9 +85,7 @@ public class UpgradeCard : MonoBehaviour
 
 			Lantalin.dispatchEvent (new MessagePEventObject (PEvent.EffectAudio, "ButtonRelease"));
 
-			string _priceString = nextLevelupCost.ToString ();
-
-			confirmPurchase(_priceString);
+			confirmPurchase(nextLevelupCost.ToString ());
 		} else {
 			
 			Lantalin.dispatchEvent(new PEventObject(PEvent.NoCoins));

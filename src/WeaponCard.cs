@@ -57,8 +57,7 @@ public class WeaponCard : MonoBehaviour {
 	}
 
 	private void refreshMyState() {
-		WeaponState curWeaponState = readMyCurrentState();
-		switch (curWeaponState) {
+		switch (readMyCurrentState()) {
 		case WeaponState.Selected:
 			setAsSelected();
 			break;
@@ -83,8 +82,7 @@ public class WeaponCard : MonoBehaviour {
 			setAsAvailable();
 			break;
 		case WeaponState.Locked:
-			WeaponState curWeaponState = readMyCurrentState();
-			if (curWeaponState == WeaponState.Purchaseable) {
+			if (readMyCurrentState() == WeaponState.Purchaseable) {
 				setAsPurchaseable();
 			}
 			break;
