@@ -129,7 +129,7 @@ public class AdModule : AbstractModule
 
 	private void rewardFromAdCallback()
 	{
-		Lantalin.dispatchEvent( new CoinPEventObject( PEvent.CoinsReceived, 25, false, false ) );
+		Lantalin.dispatchEvent( new CoinPEventObject( PEvent.CoinsReceived, Constants.REWARD_AMOUNT_FROM_AD, false, false ) );
 		
 		T3D.instantiate("CoinRain", null, null);
 	}

@@ -124,7 +124,7 @@ public class DailyRewardModule : AbstractModule
 
         if (DateTime.Now.DayOfWeek == DayOfWeek.Friday)
         {
-            amount = 1500;
+            amount = Constants.FRIDAY_REWARD_AMOUNT;
             Lantalin.dispatchEvent(new CallbackMessagePEventObject(PEvent.SendNotification, "Friday Party!\n$" + amount.ToString()));
         }
         else

@@ -40,7 +40,7 @@ static public class StarRating {
 		if(!levelHighscore.TryGetValue(levelName ,out highscore))
 			highscore = 10000;
 		
-		if(score >= highscore * 1f){
+		if(score >= highscore * starRatingThree){
 			return 3;
 		} else if(score >= highscore * starRatingTwo){
 			return 2;
