@@ -25,7 +25,7 @@ public class PrefabTransform : MonoBehaviour
 			PropLayeringObject propLayering = prefabLink.GetComponent<PropLayeringObject>();
 
 			if( propLayering != null)
-				targetLayer = (int)propLayering.myPropLayer;
+				targetLayer = propLayering.myPropLayer;
 		}
 	}
 	
