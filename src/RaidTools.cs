@@ -10,9 +10,9 @@ public static class RaidTools {
     /// </summary>
     /// <returns>The random rotation in ZX plane.</returns>
     public static Quaternion getRandomRotationInZXPlane() {
-        Quaternion identityRot = Random.rotation;
+        Quaternion randomRotation = Random.rotation;
         
-        Vector3 angle = identityRot.eulerAngles;
+        Vector3 angle = randomRotation.eulerAngles;
 
         angle.z = 0;
         angle.x = 0;
