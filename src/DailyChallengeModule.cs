@@ -178,9 +178,9 @@ public class DailyChallengeModule : AbstractModule
 
         SaveManager.saveValue("dc_rand", indexValue); //save next one now
 
-        string letter = container.challenges[ indexValue % container.challenges.Length ];
+        string word = container.challenges[ indexValue % container.challenges.Length ];
 
-        currentWord = letter.ToUpperInvariant();
+        currentWord = word.ToUpperInvariant();
 
         SaveManager.saveValue("dc_word", currentWord, false);
 
