@@ -4,6 +4,6 @@
  */
 public static class DatabaseCalls
 {
-	public static bool TwitterMessagesLoaded_BOOL;
+	public static bool twitterMessagesLoaded;
 	public static string[] twitterMessages = new string[ 0 ];
 }

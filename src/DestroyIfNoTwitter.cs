@@ -6,7 +6,7 @@ using UnityEngine;
 public class DestroyIfNoTwitter : MonoBehaviour {
 
 	void Start () {
-		if (!DatabaseCalls.TwitterMessagesLoaded_BOOL)
+		if (!DatabaseCalls.twitterMessagesLoaded)
             Destroy(gameObject);
 	}
 }

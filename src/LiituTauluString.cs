@@ -14,7 +14,7 @@ public static class LiituTauluString
 
 	public static string getTwitterMessage()
 	{
-		if( !DatabaseCalls.TwitterMessagesLoaded_BOOL )
+		if( !DatabaseCalls.twitterMessagesLoaded )
 		{
 			return string.Empty;
 		}
