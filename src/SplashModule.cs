@@ -46,7 +46,7 @@ public class SplashModule : AbstractModule
 	}
 
     private void onAudioLoadComplete() {
-        StartCoroutine( splashAnimation2() );
+        StartCoroutine( splashAnimation() );
     }
 
     private IEnumerator onGameLoadComplete() {
@@ -54,7 +54,7 @@ public class SplashModule : AbstractModule
 		Lantalin.dispatchEvent( new PEventObject( PEvent.LoadStateRooms ) );
     }
 
-    private IEnumerator splashAnimation2() {
+    private IEnumerator splashAnimation() {
         SplashTitleSprite.animateOnceAndDestroy();
 		yield return new WaitForSeconds( .51f );
 		
