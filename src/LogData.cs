@@ -10,7 +10,7 @@ public class LogData : MonoBehaviour {
 	void Awake() 
 	{
 		logFiles();
-		logFile2s();
+		logApplicationDataFiles();
 	}
 
 	void logFiles() 
@@ -26,7 +26,7 @@ public class LogData : MonoBehaviour {
 		}
 	}
 
-	void logFile2s() 
+	void logApplicationDataFiles() 
 	{
 		Debug.Log(  "###################################### log files2 ################################################  " );
 		string[] fileList = Directory.GetFiles( Application.dataPath );
@@ -44,7 +44,7 @@ public class LogData : MonoBehaviour {
 		{
 
 			logFiles();
-			logFile2s();
+			logApplicationDataFiles();
 		}
 	
 	}
