@@ -14,9 +14,9 @@ public class GameObjectKultainentauluNGUI : MonoBehaviour {
 	/// Randoms the image.
 	/// </summary>
 	void RandomImage(){
-		Texture2D To = FbImageCache.getRandom();
-		if (To == null)
+		Texture2D texture = FbImageCache.getRandom();
+		if (texture == null)
 			return;
-		FB_taulu.material.SetTexture("_MainTex",To);
+		FB_taulu.material.SetTexture("_MainTex",texture);
 	}
 }
