@@ -121,8 +121,8 @@ public class AdServiceAppingtonTest : IAdService
 			callbackButtonPositive.renderer.material			= adMaterial;
 			callbackButtonPositive.onTouchOneTimeCallback	= openAndConvert;
 			
-			GameObject closeTransform	= gameObject.transform.FindChild("ClosePosition").gameObject;
-			GameObject closeButton		= closeTransform.transform.FindChild("CloseX").gameObject;
+			GameObject closePosition	= gameObject.transform.FindChild("ClosePosition").gameObject;
+			GameObject closeButton		= closePosition.transform.FindChild("CloseX").gameObject;
 			// Detaches the close button while the ad is scaled to the camera, then reattaches it
 			// under ClosePosition, whose scale is reset to one, at zero local offset.
 			closeButton.transform.parent	= null;
@@ -137,8 +137,8 @@ public class AdServiceAppingtonTest : IAdService
 			scaler.targetCamera		= _renderCamera;
 			scaler.scale();
 			
-			closeTransform.transform.localScale		= Vector3.one;
-			closeButton.transform.parent			= closeTransform.transform;
+			closePosition.transform.localScale		= Vector3.one;
+			closeButton.transform.parent			= closePosition.transform;
 			closeButton.transform.localPosition		= Vector3.zero;
 		}
 		
