@@ -14,8 +14,8 @@ public class VersionDataObject : MonoBehaviour
     {
         if (Instance == null)
         {
-            GameObject gameObject = Resources.Load<GameObject>(PREFAB_RESOURCE_PATH);
-            VersionDataObject versionDataObject = gameObject.GetComponent<VersionDataObject>();
+            GameObject prefab = Resources.Load<GameObject>(PREFAB_RESOURCE_PATH);
+            VersionDataObject versionDataObject = prefab.GetComponent<VersionDataObject>();
             Instance = versionDataObject;
             return Instance;
         }
