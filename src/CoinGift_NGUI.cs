@@ -35,8 +35,7 @@ public class CoinGift_NGUI : MonoBehaviour {
 	/// </summary>
 	/// <returns></returns>
 	public static CoinGift_NGUI createPrefabInstance(){
-		GameObject obj = ResourcesHelper.LoadAndInstantiate(PREFAB_PATH);
-		return obj.GetComponent<CoinGift_NGUI>();
+		return ResourcesHelper.LoadAndInstantiate(PREFAB_PATH).GetComponent<CoinGift_NGUI>();
 	}
 	
 	public static void setFixedRewardAmount(int _rewardAmount){

@@ -131,8 +131,7 @@ public class DailyChallengeModule : AbstractModule
 
     private void loadSavedChallengeDate()
     {
-        long l = SaveManager.loadValueLong("daily_date");
-        currentChallenge = new DateTime(l);
+        currentChallenge = new DateTime(SaveManager.loadValueLong("daily_date"));
     }
 
     private void loadLetterCount()

@@ -15,8 +15,7 @@ public class VersionDataObject : MonoBehaviour
         if (Instance == null)
         {
             GameObject prefab = Resources.Load<GameObject>(PREFAB_RESOURCE_PATH);
-            VersionDataObject versionDataObject = prefab.GetComponent<VersionDataObject>();
-            Instance = versionDataObject;
+            Instance = prefab.GetComponent<VersionDataObject>();
             return Instance;
         }
         return Instance;
